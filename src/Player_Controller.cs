@@ -818,7 +818,7 @@ public class Player_Controller : MonoBehaviour
                         Player_Particles.instance.EnableStars();
                         fall_off_cliff = false;
                         state = "Dazed";
-                        Player_Life.instance.StartCoroutine("PlayerHit");
+                        Player_Life.instance.PlayerHit();
                         Physics.IgnoreLayerCollision(9, 10, true);
                         StartCoroutine(ResetLayerCollision(3));
                         Player_Particles.instance.Invoke("DisableStars", 1);
@@ -858,7 +858,7 @@ public class Player_Controller : MonoBehaviour
                     Player_Particles.instance.EnableStars();
                     fall_off_cliff = false;
                     state = "Dazed";
-                    Player_Life.instance.StartCoroutine("PlayerHit");
+                    Player_Life.instance.PlayerHit();
                     Physics.IgnoreLayerCollision(9, 10, true);
                     StartCoroutine(ResetLayerCollision(3));
                     Player_Particles.instance.Invoke("DisableStars", 1);
@@ -888,7 +888,7 @@ public class Player_Controller : MonoBehaviour
                 AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.lionessHit);
             }
             Player_Life.instance.lifeCount = 1;
-            Player_Life.instance.StartCoroutine("PlayerHit");
+            Player_Life.instance.PlayerHit();
             if (sub_state == "Attack")
             {
                 sub_state = "Grounded";
@@ -1665,8 +1665,8 @@ public class Player_Controller : MonoBehaviour
                     // there.
                     if (current_piece.NextPath == null)
                     {
-                        current_piece = TrackPool.instance.GetNextPiece(current_piece);
-                        current_piece.NextPath = TrackPool.instance.GetNextPiece(current_piece).transform;
+                        current_piece = TrackPool.instance.GetNextPiece(current_piece, false);
+                        current_piece.NextPath = TrackPool.instance.GetNextPiece(current_piece, false).transform;
                     }
                     else
                     {
@@ -1676,7 +1676,7 @@ public class Player_Controller : MonoBehaviour
                         {
                             if (p.NextPath == null)
                             {
-                                PiecePrefab next = TrackPool.instance.GetNextPiece(p);
+                                PiecePrefab next = TrackPool.instance.GetNextPiece(p, false);
                                 if (next != null)
                                 {
                                     p.NextPath = next.transform;
@@ -1711,13 +1711,13 @@ public class Player_Controller : MonoBehaviour
                 current_piece = TrackPool.instance.GetStartPiece(new Vector3(0, 2f, -125f));
                 _transform.position = current_piece.StartNode.transform.position + new Vector3(0, 1, 0);
                 _transform.rotation = Quaternion.identity;
-                current_piece.NextPath = TrackPool.instance.GetNextPiece(current_piece).transform;
+                current_piece.NextPath = TrackPool.instance.GetNextPiece(current_piece, false).transform;
 
                 PiecePrefab p = current_piece;
                 for (int y = 0; y < 3; y++)
                 {
                     if (p.NextPath == null)
-                        p.NextPath = TrackPool.instance.GetNextPiece(p).transform;
+                        p.NextPath = TrackPool.instance.GetNextPiece(p, false).transform;
                     p = p.NextPath.GetComponent<PiecePrefab>();
                 }
             }
