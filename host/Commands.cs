@@ -72,7 +72,7 @@ public static class Commands
 			case "show":
 				foreach (GameObject o in Engine.AllObjects.Where(o => o.activeInHierarchy))
 				{
-					if (o.GetComponents<MonoBehaviour>().Any(m => m.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)) Print("button " + o.name);
+					if (o.GetComponent<Collider>() is Collider c && !c.isTrigger && o.GetComponents<MonoBehaviour>().Any(m => m.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)) Print("button " + o.name);
 					foreach (UILabel l in o.GetComponents<UILabel>()) if (l.enabled) Print("label " + o.name + ": " + l.text);
 					foreach (UISprite s in o.GetComponents<UISprite>()) if (s.enabled) Print("sprite " + o.name + ": " + s.spriteName);
 					foreach (UISlider s in o.GetComponents<UISlider>()) Print("slider " + o.name + ": " + s.sliderValue.ToString(CultureInfo.InvariantCulture));

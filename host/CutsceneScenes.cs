@@ -2,7 +2,7 @@
 using UnityEngine;
 using static Filler;
 
-static class CutsceneScenes
+public static class CutsceneScenes
 {
 	static readonly string[] Paths = { "Camera PlayerPath", "Camera", "Camera", "Dragon", "Camera", "Camera", "Camera Gnome" };
 

@@ -5,14 +5,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 static class Filler
 {
-	// Every clip name src plays, given to each Animation the scenes build (one-shot clips last 0.6 s).
+	// Every clip name src and Enemy play, given to each Animation the scenes build (one-shot clips last 0.6 s).
 	public static readonly string[] Clips = ("360Attack Attack AttackLeft BombThrow CharSelect FallOffCliff GrabVine HoldVineLoop Idle Idle2 Idle3 " +
 		"Jump JumpOffVine KingOfThieves L_Attack1 L_Attack2 L_Attack3 L_BattleIdle L_CharSelect L_FallOffCliff L_Idle1 L_Idle2 L_Jump " +
 		"L_KingOfThieves L_Run L_SelectionTurn L_Slide L_SmashIntoWall L_Stunned L_SuperAttack L_VineSwing NimusStaggerBack Run " +
-		"SelectionTurn Slide Stunned Super360Attack WallSmash box_close box_open").Split(' ');
+		"SelectionTurn Slide Stunned Super360Attack WallSmash box_close box_open Parry Die").Split(' ');
 
 	// A type of src or of the stand-ins, by name.
 	public static Type T(string name)
@@ -37,14 +38,15 @@ static class Filler
 
 	public static Component Add(GameObject go, Type t)
 	{
-		if (t.IsAbstract) t = t == typeof(Collider) ? typeof(BoxCollider) : t == typeof(Renderer) ? typeof(MeshRenderer) : t.Assembly.GetTypes().First(s => s.IsSubclassOf(t) && !s.IsAbstract);
+		if (t == typeof(Collider)) t = typeof(BoxCollider);
+		if (t == typeof(Renderer)) t = typeof(MeshRenderer);
 		Component c = go.GetComponent(t) ?? go.AddComponent(t);
 		if (c is Animation a && a["Run"] == null)
 			foreach (string clip in Clips) a.AddClip(clip, clip.Contains("Run") || clip.Contains("Idle") || clip.Contains("Loop") ? 1f : 0.6f);
 		return c;
 	}
 
-	// Fills c's null fields. A spec "field [length] [@Parent] [Type...] [/Type+Type/Type...]" shapes one field:
+	// Fills c's null public fields. A spec "field [length] [@Parent] [Type...] [/Type+Type/Type...]" shapes one field:
 	// the array length, the object its entries go under (default: c's object), components each entry gets,
 	// and its children, one per /, with their components; "field -" leaves it null. Arrays default to one entry.
 	public static void Fill(Component c, params string[] specs)
@@ -54,7 +56,7 @@ static class Filler
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				object value = f.GetValue(c);
-				if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || value is Object || value is IList l && !l.Contains(null)) continue;
+				if (!f.IsPublic || f.IsDefined(typeof(NonSerializedAttribute)) || value is Object || value is IList l && !l.Contains(null)) continue;
 				string[] spec;
 				table.TryGetValue(f.Name, out spec);
 				spec = spec ?? new[] { f.Name };

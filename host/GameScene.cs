@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using static Filler;
 
-static class GameScene
+public static class GameScene
 {
 	const string Flags = "Button_USA Button_ChinaS Button_ChinaT_HongKong Button_ChinaT_Taiwan Button_Japan Button_Mexico Button_Spain Button_France Button_Germany Button_Italy";
 
@@ -14,7 +14,7 @@ static class GameScene
 
 	// Button_SubMenu buttons by the object they sit under.
 	static readonly string[] Buttons = {
-		"MainButtons: Button_Menu Button_Discount Button_SetLocalization", "Panel_Language: " + Flags + " Button_CancelLocalization",
+		"TitleButtons: Button_Discount Button_SetLocalization", "Panel_Language: " + Flags + " Button_CancelLocalization",
 		"UI_Menu: Button_Abilities Button_Store Button_Armor Button_Stats Button_Weapons Button_Options Button_Challenges Button_Characters " +
 			"Button_Tournaments Button_PlayGameFromMenu Button_Video Button_Share Button_GCAchievements Button_GCLeaderboards",
 		"UI_Abilities: Button_BackAbilities", "abilitySetPanel: Button_YesAbility Button_NoAbility",
@@ -47,7 +47,10 @@ static class GameScene
 			"statLabels 9 @UI_Stats UILabel", "gameOverPanels 8 @UI_GameOver", "gameOverAssets 8 @UI_GameOver UILabel", "levelUpAssets 5 @UI_GameOver UILabel",
 			"countDownNumber @gameOverPanels2", "pauseUIPanel 4 @UI_Pause", "challengePanel @UI_Challenges GUI_Position", "storeIAPLabels @UI_Store",
 			"purchaseMessage 2 @UI_Store", "purchaseTitle @UI_Store", "storeAssets 5 @UI_Store /UISprite", "bannerAdUI @UI_Game", "freeGemLabels @UI_Menu",
-			"languageIcon @Panel_Title" } },
+			"mainUIAssets @Panel_Title", "languageIcon @Panel_Title", "checkBox -" } },
+		{ "Localization", new[] { "languageIcon -" } },
+		{ "Button_Play", new[] { "gameUI -", "mainButtons -" } },
+		{ "Button_SubMenu", new[] { "gems -", "coins -", "storeBackButton -", "characterSelectLabel -" } },
 		{ "Player_Controller", new[] { "current_piece -", "sting -", "lioness -", "_transform -" } },
 		{ "Player_RageManager", new[] { "armorMaterial 6 MeshRenderer", "hairMaterial 6 MeshRenderer" } },
 		{ "RageManager", new[] { "rageSlider @UI_Game", "armorNormal 6", "armorGod 6", "hairNormal 2", "hairGod 2" } },
@@ -58,7 +61,6 @@ static class GameScene
 		{ "IAP_Manager", new[] { "buttons 11 @UI_Store", "purchaseLabels 11 @UI_Store", "menuLabels 2 @UI_Store", "discountButtons 3 @UI_Discount BoxCollider" } },
 		{ "AudioMusic", new[] { "music 3" } },
 		{ "Nimus_Particles", new[] { "particles 2" } },
-		{ "SpawnAssets", new[] { "invincibleCollider MeshRenderer BoxCollider" } },
 		{ "PiecePrefab", new[] { "EndRightNode -", "NextPath -", "NextPathRight -" } },
 		{ "Button_ArmorIcon", new[] { "playerIconGO 6" } } };
 
@@ -106,6 +108,8 @@ static class GameScene
 		player.tag = "Player";
 		player.layer = 9;
 		player.transform.position = new Vector3(0f, 3f, -125f);
+		player.GetComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
+		player.GetComponent<Player_Controller>().rotation_speed = 10f;
 		GameObject target = Go("CameraTarget", player.transform);
 		target.transform.localPosition = new Vector3(0f, 4f, -1f);
 		cam.GetComponent<Camera_FollowPlayer>().target = target.transform;
@@ -140,6 +144,7 @@ static class GameScene
 	static void UI(GameObject choose)
 	{
 		GameObject root = Go("UI Root", null, "UIManager");
+		root.transform.position = new Vector3(0f, -1000f, 0f);
 		Go("UI Camera", root.transform, "Camera UIOrthoCamera");
 		UIManager ui = root.GetComponent<UIManager>();
 		ui.UIPanels = Panels.Select(p => Go(p, root.transform)).ToArray();
@@ -150,13 +155,15 @@ static class GameScene
 		Go("LogoGlow", ui.mainUIAssets[2].transform);
 		ui.mainUIAssets[3] = Go("Button_NewGame", Named("Panel_Title").transform, "BoxCollider Button_Play");
 		ui.mainUIAssets[4] = Go("BlackBG", Named("Panel_Title").transform, "UISprite");
-		ui.mainUIAssets[5] = Go("MainButtons", Named("Panel_Title").transform);
-		var play = Go("Button_Play", ui.mainUIAssets[5].transform, "BoxCollider Button_Play").GetComponent<Button_Play>();
-		play.gameUI = Named("UI_Game");
-		play.mainButtons = new[] { ui.mainUIAssets[5] };
+		ui.mainUIAssets[5] = Go("TitleButtons", Named("Panel_Title").transform);
+		ui.mainUIAssets[0] = Go("Button_Play", Named("Panel_Title").transform, "BoxCollider Button_Play");
+		ui.mainUIAssets[1] = Go("Button_Menu", Named("Panel_Title").transform, "BoxCollider Button_SubMenu");
+		ui.mainUIAssets[0].GetComponent<Button_Play>().gameUI = Named("UI_Game");
+		ui.mainUIAssets[0].GetComponent<Button_Play>().mainButtons = new[] { ui.mainUIAssets[0], ui.mainUIAssets[1], ui.mainUIAssets[5] };
 		ui.newGameAssets = new[] { Go("Label_ChooseHero", Named("UI_NewGame").transform, "UILabel"), Go("Panel_Confirm", Named("UI_NewGame").transform) }
 			.Concat(Make("UI_NewGame", "Button_Sting Button_Lioness", "BoxCollider Button_SubMenu")).ToArray();
 		ui.pauseButtons = Make("UI_Game", "Button_Pause Button_Pause", "BoxCollider Button_SubMenu");
+		foreach (GameObject b in ui.pauseButtons) b.SetActive(false);
 		ui.iconArmor = Make("UI_Armor", "Sting1_Icon Sting2_Icon Sting3_Icon Lioness1_Icon Lioness2_Icon Lioness3_Icon", "Animation IconAnimation_Idle");
 		ui.characterIcon = Make("UI_Characters", "Sting1_Icon Lioness1_Icon", "Animation IconAnimation_Idle");
 		ui.abilityButtons = Make("UI_Abilities", "Button_Ability1 Button_Ability2 Button_Ability3 Button_Ability4 Button_Ability5 Button_Ability6", "BoxCollider Button_Ability");
@@ -168,7 +175,7 @@ static class GameScene
 		ui.gameOverAssets[4] = Go("xpSlider", Named("UI_GameOver").transform, "UISlider");
 		Fill(ui, Specs["UIManager"]);
 		Go("Mesh", ui.tutorialObjects[3].transform.GetChild(2), "MeshRenderer");
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < 6; i++)
 		{
 			GameObject label = ui.tutorialObjects[i].transform.GetChild(0).gameObject;
 			label.AddComponent<UILocalize>().key = "tutorial" + (i + 1);

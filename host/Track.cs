@@ -6,23 +6,21 @@ using static Filler;
 
 static class Track
 {
-	// One string a level: "Defined Tutorial TimeLength lastlevel" flags first, then one piece a "|": "name kind item:z item:z".
-	// Level 0 is the tutorial (Part05 holds its enemy), 2 turns nightmare on after 3, 3 has water, 5 is handed out in order, 6 loops back to 2.
+	// One string a level: its flags (defined, tutorial, lastlevel, TimeLength), then its pieces, "|" between: "[kind] item:z item:z",
+	// kind straight (40 long, the default), straightN (N long), turnLeft, turnRight or turnLeftOrRight (a fork); "6*" is six plain straights.
+	// Level 0 is the tutorial: Part05 holds its enemy, and its prompts are spaced so that one has faded out before the next.
+	// 2 turns nightmare on when it follows 3, which has the water; 5 is handed out in order; 6 loops back to 2. Random levels
+	// need enough pieces for those in use ahead of the hero and a fork's right branch.
 	static readonly string[] Levels = {
-		"defined tutorial|Part01 straight DeathIntro:35 DeathObstacle_Intro:20|Part02 straight Tutorial:20|Part03 turnLeft Tutorial:8|Part04 straight Gem:15 Tutorial:25" +
-			"|Part05 straight Tutorial:5 EnemyTutorial:10 Enemy:30|Part06 straight Tutorial:10 Wall:30|Part07 straight Tutorial:10 Tutorial:30|Part08 straight Tutorial:20",
-		"12|L1_Start straight LevelSwitch_Tutorial:5|L1_Gem straight Gem:20|L1_Wall straight Wall:25|L1_Enemy straight Enemy:25|L1_Golem straight Golem:25" +
-			"|L1_Tree straight TreeTrigger:20|L1_Box straight AnimatedBox:20|L1_NimusBox straight NimusBox:20 Gem:30|L1_Cave straight JumpTrigger:20|L1_Plain straight" +
-			"|L1_Left turnLeft|L1_Right turnRight|L1_Fork turnLeftOrRight|L1_End straight",
-		"12|L2_Start straight LevelSwitch:5|L2_Gem straight Gem:20|L2_Wall straight Wall:25|L2_Enemy straight Enemy:25|L2_Plain straight|L2_Plain2 straight" +
-			"|L2_Left turnLeft|L2_Right turnRight|L2_End straight",
-		"12|L3_Start straight LevelSwitch:5|L3_Gem straight Gem:20|L3_Wall straight Wall:25|L3_Enemy straight Enemy:25|L3_Plain straight|L3_Plain2 straight" +
-			"|L3_Left turnLeft|L3_Right turnRight|L3_End straight",
-		"12|L4_Start straight LevelSwitch:5|L4_Speed straight StateChanger:20|L4_Rope straight Rope:13|L4_Beam straight DeathWall:25|L4_Plain straight" +
-			"|L4_Plain2 straight|L4_Left turnLeft|L4_Right turnRight|L4_End straight",
-		"defined|L5_1 straight LevelSwitch:5|L5_2 straight LevelSwitch:5 Gem:20|L5_3 straight|L5_4 straight Gem:20|L5_5 straight|L5_6 straight|L5_7 straight",
-		"12 lastlevel|L6_Start straight LevelSwitch:5|L6_Gem straight Gem:20|L6_Enemy straight Enemy:25|L6_Plain straight|L6_Plain2 straight|L6_Plain3 straight" +
-			"|L6_Left turnLeft|L6_Right turnRight|L6_End straight" };
+		"defined tutorial|straight80 DeathObstacle_Intro:40 DeathIntro:75|straight120 Gem:60|straight80 Tutorial:25|turnLeft Tutorial:8" +
+			"|straight240 Tutorial:5 Tutorial:150 EnemyTutorial:155 Enemy:230|straight80 Tutorial:10 Wall:50|straight120 Tutorial:10 Tutorial:100|straight80 Tutorial:60",
+		"12|LevelSwitch_Tutorial:5|Gem:20|Wall:25|Enemy:25|Golem:25|TreeTrigger:20|AnimatedBox:20|NimusBox:20 Gem:30|JumpTrigger:20|6*" +
+			"|turnLeft|turnRight|turnLeftOrRight|",
+		"12|LevelSwitch:5|Gem:20|Wall:25|Enemy:25|6*|turnLeft|turnRight|",
+		"12|LevelSwitch:5|Gem:20|Wall:25|Enemy:25|6*|turnLeft|turnRight|",
+		"12|LevelSwitch:5|StateChanger:20|Rope:13|DeathWall:25|6*|turnLeft|turnRight|",
+		"defined|LevelSwitch:5|LevelSwitch:5 Gem:20|7*",
+		"12 lastlevel|LevelSwitch:5|Gem:20|Enemy:25|6*|turnLeft|turnRight|" };
 
 	public static void Build(TrackPool pool, GameManager game)
 	{
@@ -35,20 +33,23 @@ static class Track
 				TimeLength = parts[0].Split(' ').Select(w => float.TryParse(w, out float t) ? t : 0f).Max(),
 				skyBox = new Material { name = "Sky" + i }, background = new Material { name = "Background" + i },
 				FogColor = Color.Lerp(Color.white, Color.gray, i / 6f), SunColor = Color.white, AmbienceColor = Color.gray };
-			level.Sections.AddRange(parts.Skip(1).Select(Piece));
+			foreach (string piece in parts.Skip(1).SelectMany(p => p.EndsWith("*") ? Enumerable.Repeat("", int.Parse(p.TrimEnd('*'))) : new[] { p }))
+				level.Sections.Add(Piece((i == 0 ? "Part0" : "L" + i + "_") + (level.Sections.Count + 1), piece));
 			pool.Levels.Add(level);
 		}
 		pool.Levels[3].water = new GameObject("Water");
 		pool.Levels[3].water.SetActive(false);
-		game.tutorialEnemies = new[] { GameScene.Named("Part05").GetComponentInChildren<Enemy>(true).transform };
+		game.tutorialEnemies = new[] { GameScene.Named("Part05").transform.GetChild(GameScene.Named("Part05").transform.childCount - 1) };
 	}
 
 	// A piece: floor, StartNode at its pivot, EndNode (and EndRightNode on a fork) where the next one joins, path points, items.
-	static PiecePrefab Piece(string spec)
+	static PiecePrefab Piece(string name, string spec)
 	{
-		string[] w = spec.Split(' ');
-		var type = (TriggerState)Enum.Parse(typeof(TriggerState), w[1]);
-		GameObject go = Go(w[0], null, "PiecePrefab SpawnAssets");
+		string[] w = spec.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string kind = w.Length > 0 && !w[0].Contains(':') ? w[0] : "straight";
+		var type = (TriggerState)Enum.Parse(typeof(TriggerState), kind.TrimEnd("0123456789".ToCharArray()));
+		float length = kind.StartsWith("straight") && kind.Length > 8 ? float.Parse(kind.Substring(8)) : 40f;
+		GameObject go = Go(name, null, "PiecePrefab SpawnAssets");
 		var piece = go.GetComponent<PiecePrefab>();
 		piece.type = type;
 		piece.StartNode = Go("StartNode", go.transform).transform;
@@ -57,9 +58,9 @@ static class Track
 		float side = type == TriggerState.turnRight ? 1f : -1f;
 		if (!turn)
 		{
-			piece.EndNode = Node(go, "EndNode", 0f, 40f, 0f);
-			piece.Path.AddRange(new[] { 10f, 20f, 30f, 40f }.Select(z => new Vector3(0f, 0f, z)));
-			Box(go, "Floor", new Vector3(0f, -0.5f, 20f), new Vector3(10f, 1f, 40f), false);
+			piece.EndNode = Node(go, "EndNode", 0f, length, 0f);
+			piece.Path.AddRange(Enumerable.Range(1, (int)length / 10).Select(i => new Vector3(0f, 0f, i * 10f)));
+			if (!spec.Contains("Rope:")) Box(go, "Floor", new Vector3(0f, -0.5f, length / 2f), new Vector3(10f, 1f, length), false);
 		}
 		else
 		{
@@ -67,13 +68,13 @@ static class Track
 			if (type == TriggerState.turnLeftOrRight) piece.EndRightNode = Node(go, "EndRightNode", 20f, 30f, 90f);
 			piece.Path.AddRange(new[] { new Vector3(0f, 0f, 15f), new Vector3(0f, 0f, 30f), new Vector3(side * 10f, 0f, 30f), new Vector3(side * 20f, 0f, 30f) });
 			Box(go, "Floor", new Vector3(type == TriggerState.turnLeftOrRight ? 0f : side * 7.5f, -0.5f, 17.5f), new Vector3(type == TriggerState.turnLeftOrRight ? 40f : 25f, 1f, 35f), false);
-			Item(piece, "90DegreeTurn:27");
+			Item(piece, "90DegreeTurn:20");
 			Item(piece, (type == TriggerState.turnLeftOrRight ? "ChasmDoor" : "Cliff") + ":38");
 		}
-		GameObject barrier = Box(go, "InvincibleCollider", new Vector3(-6f, 1f, 20f), new Vector3(1f, 2f, 40f), true, "MeshRenderer");
+		GameObject barrier = Box(go, "InvincibleCollider", new Vector3(-6f, 1f, length / 2f), new Vector3(1f, 2f, length), true, "MeshRenderer");
 		barrier.layer = 14;
 		go.GetComponent<SpawnAssets>().invincibleCollider = barrier;
-		foreach (string item in w.Skip(2)) Item(piece, item);
+		foreach (string item in w.Where(x => x.Contains(':'))) Item(piece, item);
 		go.SetActive(false);
 		return piece;
 	}
@@ -113,7 +114,7 @@ static class Track
 				obstacle.tag = "DeathObstacle";
 				obstacle.layer = 10;
 				obstacle.GetComponent<DeathObstacle>().dot = kind == "Wall" ? DeathObstacleType.Wall : kind == "ChasmDoor" ? DeathObstacleType.ChasmDoor : DeathObstacleType.Cliff;
-				piece.Obstacles.Add(obstacle);
+				if (kind == "Wall") piece.Obstacles.Add(obstacle);
 				break;
 			case "Enemy":
 			case "Golem":
@@ -123,10 +124,9 @@ static class Track
 				death.tag = "DeathObstacle";
 				death.layer = 10;
 				death.GetComponent<DeathObstacle>().dot = DeathObstacleType.Enemy;
-				GameObject kill = Box(enemy, "KillTrigger", new Vector3(0f, 1f, -3f), new Vector3(10f, 2f, 4f), true, "KillTrigger");
+				GameObject kill = Box(enemy, "KillTrigger", new Vector3(0f, 1f, -4.5f), new Vector3(10f, 2f, 7f), true, "KillTrigger");
 				kill.tag = "KillTrigger";
 				kill.GetComponent<KillTrigger>().deathTrigger = death.GetComponent<Collider>();
-				enemy.GetComponent<Enemy>().triggers = new[] { kill.GetComponent<Collider>(), death.GetComponent<Collider>() };
 				enemy.GetComponent<Enemy>().level = kind == "Golem" ? 5 : 1;
 				piece.Enemies.Add(enemy);
 				break;
@@ -134,7 +134,6 @@ static class Track
 				Box(p, kind, new Vector3(0f, 2.7f, z), new Vector3(10f, 3f, 1f), false).tag = "DeathWall";
 				break;
 			case "Rope":
-				p.transform.Find("Floor").gameObject.SetActive(false);
 				Box(p, "Floor", new Vector3(0f, -0.5f, 7.5f), new Vector3(10f, 1f, 15f), false);
 				Box(p, "FloorFar", new Vector3(0f, -0.5f, 35f), new Vector3(10f, 1f, 10f), false);
 				Box(p, "SafetyNet", new Vector3(0f, -10f, 22.5f), new Vector3(10f, 1f, 15f), true, "DeathSafetyNet");
@@ -156,13 +155,10 @@ static class Track
 				Box(p, kind, new Vector3(0f, 1f, z), new Vector3(6f, 2f, 4f), true, "Animation TreasureBox");
 				break;
 			default:
-				// Plain tagged triggers, and the ones whose script is named after them.
-				string tag = kind.StartsWith("LevelSwitch") ? "LevelSwitch" : kind;
-				string script = kind == "Tutorial" ? "Trigger_Tutorial" : kind == "EnemyTutorial" ? "EnemyLevelTriggerTutorial" : kind == "DeathIntro" ? "DeathIntro" : "";
-				GameObject trigger = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(kind == "90DegreeTurn" ? 10f : 10f, 4f, kind == "90DegreeTurn" ? 16f : kind == "JumpTrigger" ? 20f : 2f), true, script);
-				if (script == "" || kind == "DeathIntro") { }
-				if (new[] { "Gem", "LevelSwitch", "JumpTrigger", "TreeTrigger", "90DegreeTurn" }.Contains(tag)) trigger.tag = tag;
-				if (kind == "90DegreeTurn") Add(trigger, typeof(Turn90Degrees)).GetType();
+				// Tagged triggers, and those whose script reacts by itself.
+				string script = kind == "Tutorial" ? "Trigger_Tutorial" : kind == "EnemyTutorial" ? "EnemyLevelTriggerTutorial" : kind == "DeathIntro" ? "DeathIntro" : kind == "90DegreeTurn" ? "Turn90Degrees" : "";
+				GameObject trigger = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(10f, 4f, kind == "90DegreeTurn" ? 30f : kind == "JumpTrigger" ? 20f : 2f), true, script);
+				if (script == "" || kind == "90DegreeTurn") trigger.tag = kind.StartsWith("LevelSwitch") ? "LevelSwitch" : kind;
 				if (kind == "90DegreeTurn") trigger.GetComponent<Turn90Degrees>().tState = piece.type;
 				break;
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -49,12 +50,9 @@ public class Localization : MonoBehaviour
 			Load(value);
 			PlayerPrefs.SetString("Language", value);
 			StartCoroutine(LoadFont(value));
-			foreach (GameObject go in Engine.AllObjects)
+			foreach (GameObject go in SceneManager.GetActiveScene().GetRootGameObjects())
 			{
-				if (go.transform.parent == null)
-				{
-					go.BroadcastMessage("OnLocalize", this, SendMessageOptions.DontRequireReceiver);
-				}
+				go.BroadcastMessage("OnLocalize", this, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}

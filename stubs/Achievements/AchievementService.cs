@@ -6,6 +6,8 @@ public static class AchievementService
 {
 	static readonly List<string> reported = new List<string>();
 
+	static AchievementService() { Engine.Resetting += reported.Clear; }
+
 	// Ids in the order they were reported.
 	public static IReadOnlyList<string> Reported { get { return reported; } }
 

@@ -32,6 +32,8 @@ namespace AdColony
 		public static event Action<InterstitialAd> OnOpened;
 		public static event Action<string, bool, string, int> OnRewardGranted;
 
+		static Ads() { UnityEngine.Engine.Resetting += () => { OnRequestInterstitial = null; OnOpened = null; OnRewardGranted = null; }; }
+
 		public static void Configure(string appId, AppOptions appOptions, string[] zoneIds)
 		{
 			Engine.Record("AdColony: configure " + appId + " zones " + string.Join(",", zoneIds));

@@ -11,6 +11,8 @@ public class IT_Gesture : MonoBehaviour
 	public static event Action<SwipeInfo> onSwipeE;
 	public static event Action<Tap> onMultiTapE;
 
+	static IT_Gesture() { Engine.Resetting += () => { onSwipeE = null; onMultiTapE = null; }; }
+
 	readonly Dictionary<int, Vector2> starts = new Dictionary<int, Vector2>();
 
 	void Update()

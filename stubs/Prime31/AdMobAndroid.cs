@@ -13,6 +13,8 @@ namespace Prime31
 		public static string banner;
 		public static string interstitial;
 
+		static AdMobAndroid() { Engine.Resetting += () => { banner = null; interstitial = null; }; }
+
 		public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement)
 		{
 			banner = adUnitId;

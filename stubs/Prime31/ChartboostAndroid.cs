@@ -9,6 +9,8 @@ namespace Prime31
 		// Locations with an interstitial cached and not yet shown.
 		public static readonly List<string> cached = new List<string>();
 
+		static ChartboostAndroid() { Engine.Resetting += cached.Clear; }
+
 		public static void init(string appId, string appSignature, bool shouldRequestInterstitialsInFirstSession)
 		{
 			Engine.Record("Chartboost: init " + appId);

@@ -10,6 +10,8 @@ namespace Prime31
 		public static string alertTitle;
 		public static string[] alertButtons;
 
+		static EtceteraAndroid() { Engine.Resetting += () => { alertTitle = null; alertButtons = null; }; }
+
 		public static void showAlert(string title, string message, string positiveButton, string negativeButton)
 		{
 			alertTitle = title;
@@ -37,6 +39,8 @@ namespace Prime31
 	public static class EtceteraAndroidManager
 	{
 		public static event Action<string> alertButtonClickedEvent;
+
+		static EtceteraAndroidManager() { Engine.Resetting += () => alertButtonClickedEvent = null; }
 
 		internal static void AlertButtonClicked(string button)
 		{

@@ -37,6 +37,8 @@ namespace Prime31
 		public static event Action<string, int> purchaseFailedEvent;
 		public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
 
+		static GoogleIABManager() { Engine.Resetting += () => { purchaseSucceededEvent = null; purchaseFailedEvent = null; queryInventorySucceededEvent = null; }; }
+
 		internal static void InventoryQueried(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
 		{
 			if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, skus);

@@ -33,8 +33,12 @@ namespace UnityEngine
 
 		public static void Record(string line) { Log?.Invoke(line); }
 
+		// Raised first by Reset, so that stand-ins with static state (plugin events, open alerts) start afresh.
+		public static event Action Resetting;
+
 		public static void Reset(string prefsPath = null, int seed = 0)
 		{
+			Resetting?.Invoke();
 			foreach (Component c in components) c.destroyed = true;
 			foreach (GameObject go in objects) go.destroyed = true;
 			objects.Clear(); components.Clear(); scenes.Clear(); coroutines.Clear(); invokes.Clear();

@@ -5,6 +5,7 @@ namespace UnityEngine.SceneManagement
 	{
 		public int buildIndex { get; }
 		internal Scene(int buildIndex) { this.buildIndex = buildIndex; }
+		public GameObject[] GetRootGameObjects() { return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(Engine.AllObjects, go => go.transform.parent == null && !go.dontDestroyOnLoad)); }
 	}
 
 	public static class SceneManager

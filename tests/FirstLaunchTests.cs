@@ -1,0 +1,34 @@
+// The first job: first launch, English, the title, a new game, a hero, and the tutorial run along the placed track.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class FirstLaunchTests
+{
+	[Fact]
+	public void FirstLaunchReachesTheTutorialRun()
+	{
+		using var game = new SceneHarness();
+		game.Run("wait 1.5", "click Button_USA", "wait 1");
+		Assert.Equal("English", PlayerPrefs.GetString("Language"));
+		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+
+		// The title fly-by ends on the New Game button alone, since no hero is saved yet.
+		game.Run("wait 10", "click Button_NewGame", "wait 2.5", "click Button_Sting", "click Button_YesCharacter", "wait 7");
+		Assert.Equal(1, PlayerPrefs.GetInt("Sting"));
+		Assert.Equal("Sting", PlayerPrefs.GetString("ActivePlayer"));
+
+		game.Run("click Button_CloseDiscount", "click Button_Play", "wait 5");
+		Player_Controller hero = Player_Controller.instance;
+		Assert.Equal("Running", hero.state);
+		Assert.True(GameManager.instance.tutorial);
+		Assert.StartsWith("Part0", hero.current_piece.name);
+		Vector3 before = hero.transform.position;
+		game.Run("wait 2");
+		Assert.Equal("Running", hero.state);
+		Assert.True(hero.transform.position.z - before.z > 50f, "the hero ran " + (hero.transform.position.z - before.z));
+		Assert.True(hero.character_controller.isGrounded);
+		Assert.Empty(Engine.Exceptions);
+	}
+}
