@@ -139,6 +139,9 @@ public static class GameScene
 		UI(choose);
 		Track.Build(Go("TrackPool", null, "TrackPool").GetComponent<TrackPool>(), game);
 		FillAll();
+		// Armor pieces 1 and 2 carry a second material slot, for the hair.
+		foreach (GameObject a in player.GetComponent<Player_RageManager>().armorMaterial.Skip(1).Take(2))
+			a.GetComponent<Renderer>().materials = new[] { new Material(), new Material() };
 	}
 
 	static void UI(GameObject choose)

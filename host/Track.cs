@@ -59,7 +59,8 @@ static class Track
 		if (!turn)
 		{
 			piece.EndNode = Node(go, "EndNode", 0f, length, 0f);
-			piece.Path.AddRange(Enumerable.Range(1, (int)length / 10).Select(i => new Vector3(0f, 0f, i * 10f)));
+			// A rope piece has path points only past the rope's end (z 32): the hero faces the next one while it swings.
+			piece.Path.AddRange(Enumerable.Range(1, (int)length / 10).Where(i => i * 10 > 32 || !spec.Contains("Rope:")).Select(i => new Vector3(0f, 0f, i * 10f)));
 			if (!spec.Contains("Rope:")) Box(go, "Floor", new Vector3(0f, -0.5f, length / 2f), new Vector3(10f, 1f, length), false);
 		}
 		else
@@ -118,7 +119,9 @@ static class Track
 				break;
 			case "Enemy":
 			case "Golem":
-				GameObject enemy = Go(kind, p.transform, "Animation Enemy");
+				// Its own trigger is the body collider ReviveTutorial switches back on.
+				GameObject enemy = Go(kind, p.transform, "Animation Enemy BoxCollider");
+				enemy.GetComponent<BoxCollider>().isTrigger = true;
 				enemy.transform.localPosition = new Vector3(0f, 0f, z);
 				GameObject death = Box(enemy, "DeathObstacle", new Vector3(0f, 1f, 0f), new Vector3(4f, 2f, 1f), true, "DeathObstacle");
 				death.tag = "DeathObstacle";

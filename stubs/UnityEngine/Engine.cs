@@ -28,6 +28,7 @@ namespace UnityEngine
 		static bool inFrame;
 		static float fixedAccumulator;
 		internal static int ActiveSceneIndex;
+		static bool loading;
 
 		public static IEnumerable<GameObject> AllObjects { get { return objects.Where(o => !o.destroyed).ToArray(); } }
 
@@ -43,7 +44,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) go.destroyed = true;
 			objects.Clear(); components.Clear(); scenes.Clear(); coroutines.Clear(); invokes.Clear();
 			destroyQueue.Clear(); timedDestroys.Clear(); Exceptions.Clear();
-			bracket = null; bracketSet.Clear(); IsBuildingScene = false; pendingLoad = -1; inFrame = false; fixedAccumulator = 0f;
+			bracket = null; bracketSet.Clear(); IsBuildingScene = false; loading = false; pendingLoad = -1; inFrame = false; fixedAccumulator = 0f;
 			ActiveSceneIndex = 0; QuitRequested = false;
 			Time.Reset(); Input.Reset(); Screen.SetSize(480, 800);
 			Random.InitState(seed);
@@ -55,7 +56,8 @@ namespace UnityEngine
 
 		public static void LoadScene(int buildIndex)
 		{
-			if (inFrame) pendingLoad = buildIndex; else DoLoad(buildIndex);
+			// As in Unity, a load asked for during a frame or during another load happens at the start of the next frame.
+			if (inFrame || loading) pendingLoad = buildIndex; else DoLoad(buildIndex);
 		}
 
 		static void DoLoad(int buildIndex)
@@ -69,7 +71,9 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transform.parent == null && !go.dontDestroyOnLoad) DestroyNow(go);
 			ActiveSceneIndex = buildIndex;
-			BuildScene(build);
+			loading = true;
+			try { BuildScene(build); }
+			finally { loading = false; }
 		}
 
 		public static void BuildScene(Action build)

@@ -1,0 +1,94 @@
+// A run without the tutorial: the track it keeps getting, and how a death ends it.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RunTests
+{
+	static int PiecesUp() { return Engine.AllObjects.Count(o => o.activeInHierarchy && o.GetComponent<PiecePrefab>() != null); }
+
+	// Made invincible as Favor of Gods makes it, the hero takes every corner by itself, but must jump for the rope of level 4.
+	[Fact]
+	public void TheTrackKeepsComingForAMinuteOfLevelsUpToTheRopeThatCarriesTheHeroOver()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		hero.invincible = true;
+		int most = 0;
+		for (int i = 0; i < 30; i++)
+		{
+			game.Run("wait 2");
+			most = Math.Max(most, PiecesUp());
+		}
+		Assert.Equal("Running", hero.state);
+		Assert.True(TrackPool.instance.RealLevel >= 3, "level " + TrackPool.instance.RealLevel);
+		Assert.True(most <= 12, most + " pieces up at once");
+		Assert.DoesNotContain(game.Output, l => l.Contains("Needs more track pieces") || l.Contains("No Piece"));
+
+		game.Run("wait 3.7", "swipe up", "wait 0.5");
+		Assert.Equal("RopeSwing", hero.state);
+		PiecePrefab rope = hero.current_piece;
+		game.Run("wait 2");
+		Assert.Equal("Running", hero.state);
+		Assert.True(hero.character_controller.isGrounded);
+		Assert.NotSame(rope, hero.current_piece);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// The hero runs off the first corner, a fall, which costs no life but is a death.
+	[Fact]
+	public void AFallOffersASaveMeAndSkippingItShowsTheResults()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		game.Run("wait 7.5");
+		Assert.Equal("Dead", Player_Controller.instance.state);
+		Assert.Equal(1, Player_Life.instance.deathCount);
+		Assert.Equal(1, Player_Life.instance.lifeCount);
+		Assert.False(ScoreManager.instance.canCount);
+
+		game.Run("wait 2");
+		Assert.True(UIManager.instance.canShowGem);
+		Assert.True(UIManager.instance.UIPanels[1].activeSelf);
+		Assert.True(UIManager.instance.gameOverPanels[0].activeSelf);
+		Assert.Equal("x3", GameScene.Named("Button_GemRevive").GetComponent<Button_GemRevive>().gemLabel.text);
+
+		game.Run("click Button_SkipSaveMe", "wait 1");
+		Assert.False(UIManager.instance.gameOverPanels[0].activeSelf);
+		Assert.True(UIManager.instance.gameOverPanels[1].activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("TotalGames"));
+		Assert.True(PlayerPrefs.HasKey("TotalSwings") && PlayerPrefs.GetInt("ScoreNR") > 0);
+		Assert.Equal("Idle", Player_Controller.instance.state);
+		Assert.Equal(0, Player_Life.instance.deathCount);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// Paying 3 of the 5 starting gems revives the hero; the next death in the run costs 5, and letting that offer run out ends the run.
+	[Fact]
+	public void GemsBuyARevivalAndEachDeathOfTheRunRaisesThePrice()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		game.Run("wait 9.5", "click Button_GemRevive");
+		Assert.Equal(2, PlayerPrefs.GetInt("GemTotal"));
+		game.Run("wait 4");
+		Player_Controller hero = Player_Controller.instance;
+		Assert.Equal("Running", hero.state);
+		// The barrier along the track is up while the hero revives, and fades out 2 s into it for good.
+		Collider barrier = hero.current_piece.GetComponent<SpawnAssets>().invincibleCollider.GetComponent<Collider>();
+		Assert.True(hero.revive && barrier.enabled);
+		game.Run("wait 3");
+		barrier = hero.current_piece.GetComponent<SpawnAssets>().invincibleCollider.GetComponent<Collider>();
+		Assert.True(hero.revive && !barrier.enabled);
+
+		game.Run("wait 15");
+		Assert.Equal(2, Player_Life.instance.deathCount);
+		Assert.True(UIManager.instance.gameOverPanels[0].activeSelf);
+		Assert.Equal("x5", GameScene.Named("Button_GemRevive").GetComponent<Button_GemRevive>().gemLabel.text);
+		game.Run("wait 4");
+		Assert.True(UIManager.instance.gameOverPanels[1].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+}
