@@ -1830,7 +1830,7 @@ public class UIManager : MonoBehaviour
             }
             // Checks the saved weapon against weaponCount and the per-hero ownership key before
             // the label is set to "Equipped". The check runs once for each panel in the loop.
-            if (PlayerPrefs.GetInt("CurrentWeapon_" + GameManager.instance.activePlayer) == weaponCount && PlayerPrefs.HasKey("Weapon_" + GameManager.instance.activePlayer + weaponCount))
+            if (PlayerPrefs.GetInt("CurrentWeapon_" + GameManager.instance.activePlayer) == weaponCount && PlayerPrefs.HasKey("Weapon" + weaponCount + "_" + GameManager.instance.activePlayer))
             {
                 weaponLabelLevel.GetComponent<UILabel>().text = "Equipped";
             }
