@@ -44,6 +44,5 @@ namespace UnityEngine
 
 		internal override bool isEnabled { get { return enabledValue; } }
 
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
 	}
 }

@@ -5,6 +5,5 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Record(message?.ToString()); }
 		public static void LogWarning(object message) { Engine.Record("Warning: " + message); }
-		public static void LogError(object message) { Engine.Record("Error: " + message); }
 	}
 }

@@ -99,7 +99,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver)
 		{

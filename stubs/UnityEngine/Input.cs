@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static int touchCount { get { return touchList.Length; } }
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 
-		public static Touch GetTouch(int index) { return touchList[index]; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return mouseDown.Contains(button); }

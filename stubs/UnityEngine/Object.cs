@@ -10,13 +10,11 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public int GetInstanceID() { return id; }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
 		public static void Destroy(Object obj, float delay) { if (obj != null) Engine.QueueDestroy(obj, delay); }
 
-		public static void DestroyImmediate(Object obj) { if (obj != null) Engine.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object obj)
 		{

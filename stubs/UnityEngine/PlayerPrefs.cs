@@ -28,7 +28,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { dirty |= values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); dirty = true; }
 
 		public static void SetInt(string key, int value) { Set(key, value); }

@@ -4,13 +4,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		static double scaledTime, unscaledTotal;
-		static float delta, unscaledDelta, scale = 1f;
+		static float delta, scale = 1f;
 		internal static bool inFixedStep;
 
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : delta; } }
-		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 		public static float time { get { return (float)scaledTime; } }
-		public static float unscaledTime { get { return (float)unscaledTotal; } }
 		public static float realtimeSinceStartup { get { return (float)unscaledTotal; } }
 		public static float fixedDeltaTime { get; set; } = 1f / 60f;
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
@@ -21,7 +19,6 @@ namespace UnityEngine
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDelta = dt;
 			delta = dt * scale;
 			scaledTime += delta;
 			unscaledTotal += dt;
@@ -30,7 +27,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			scaledTime = unscaledTotal = 0;
-			delta = unscaledDelta = 0f;
+			delta = 0f;
 			scale = 1f;
 			frameCount = 0;
 			inFixedStep = false;

@@ -110,7 +110,6 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 
