@@ -31,7 +31,7 @@ public static class Commands
 			case "click":
 			case "press":
 			case "release":
-				GameObject go = Engine.AllObjects.FirstOrDefault(o => o.name == arg && o.activeInHierarchy);
+				GameObject go = Engine.AllObjects.FirstOrDefault(o => o.name == arg && o.activeInHierarchy && o.GetComponent<Collider>()?.enabled != false);
 				if (go == null) { Print("no active object " + arg); return true; }
 				if (w[0] == "click") go.SendMessage("OnClick"); else go.SendMessage("OnPress", w[0] == "press");
 				Frames(1);

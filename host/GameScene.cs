@@ -186,6 +186,7 @@ public static class GameScene
 		}
 		Go("Button_EnemyTutorial", ui.tutorialObjects[7].transform, "BoxCollider EnemyLevelTriggerTutorial");
 		ui.gameOverPanels[0].SetActive(false);
+		ui.optionsPanels[2].SetActive(false);
 		Go("Button_GemRevive", ui.gameOverPanels[0].transform, "BoxCollider Button_GemRevive");
 		foreach (string line in Buttons)
 		{
@@ -206,6 +207,16 @@ public static class GameScene
 			b.characterSelectLabel = selectLabel;
 			b.storeBackButton = Named("Button_BackStore");
 		}
+		// The characters screen writes Select/Buy on its Select button; the armor screen's upgrade button and the upgrade
+		// panel's Yes are armorUpgrades 10 and 9; the armor's "need more coins" pop-up waits hidden.
+		UILabel selectCaption = Go("Label", Named("Button_SelectCharacter").transform, "UILabel").GetComponent<UILabel>();
+		foreach (string n in new[] { "Button_Characters", "Button_MoveCharacterRight", "Button_MoveCharacterLeft" })
+			Named(n).GetComponent<Button_SubMenu>().characterSelectLabel = selectCaption;
+		ui.armorUpgrades[9] = Named("Button_UpgradeArmorYes");
+		ui.armorUpgrades[10] = Named("Button_UpgradeArmor");
+		foreach (GameObject b in ui.armorUpgrades.Skip(9).Take(2)) Go("Sprite", b.transform, "UISprite");
+		GameObject coinPopUp = Go("CoinPopUp", Named("UI_Armor").transform);
+		coinPopUp.SetActive(false);
 		foreach (Collider c in ui.armorButtonColliders)
 		{
 			var icon = c.GetComponent<Button_ArmorIcon>();
@@ -215,6 +226,7 @@ public static class GameScene
 			icon.statLabel = new[] { ui.armorLabels[2], ui.armorLabels[3] };
 			icon.menuCoinLabel = coins;
 			icon.playerIconGO = ui.iconArmor;
+			icon.coinPopUp = coinPopUp;
 		}
 		foreach (GameObject w in weaponButtons)
 		{
