@@ -1,0 +1,109 @@
+// The run's own jobs as a player meets them: corners and the fork, jumps and slides, tilt, gems and treasure, the levels' own setups.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TrackTests
+{
+	static float Sideways(Player_Controller hero, PiecePrefab straight)
+	{
+		Vector3 off = hero.transform.position - straight.transform.position, right = straight.transform.right;
+		return off.x * right.x + off.z * right.z;
+	}
+
+	// Without invincibility: a left and a right corner, then the fork's right branch, where a jump clears the wall.
+	[Fact]
+	public void SwipesTakeTheCornersAndTheForksRightBranchWhereAJumpClearsTheWall()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		game.Run("wait 6", "swipe left", "wait 1");
+		Assert.True(hero.transform.forward.x < -0.99f);
+		game.Run("wait 4", "swipe right", "wait 1");
+		Assert.True(hero.transform.forward.z > 0.99f);
+
+		game.Run("wait 6.7");
+		PiecePrefab fork = hero.current_piece;
+		Assert.Equal(TriggerState.turnLeftOrRight, fork.type);
+		game.Run("swipe right", "wait 0.8");
+		Assert.Same(fork.NextPathRight.GetComponent<PiecePrefab>(), hero.current_piece);
+		Assert.False(fork.NextPath.gameObject.activeSelf);
+		Assert.Single(hero.current_piece.Obstacles);
+
+		game.Run("wait 0.44", "swipe up", "wait 0.1");
+		Assert.Equal("Jump", hero.sub_state);
+		game.Run("wait 1");
+		Assert.Equal("Running", hero.state);
+		Assert.Equal("Grounded", hero.sub_state);
+		Assert.Equal(0, Player_Life.instance.deathCount);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// Tilting the device moves the hero off the middle of the path, as far as 2 units either way.
+	[Fact]
+	public void TiltSteersTheHeroAcrossThePath()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		game.Run("wait 4.7");
+		PiecePrefab straight = hero.current_piece;
+		Assert.Equal(0f, Sideways(hero, straight), 2);
+		game.Run("tilt 1", "wait 0.3");
+		Assert.Equal(2f, Sideways(hero, straight), 2);
+		game.Run("tilt -0.5", "wait 0.5");
+		Assert.Equal(-2f, Sideways(hero, straight), 2);
+		Assert.Same(straight, hero.current_piece);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// Invincible as Favor of Gods makes it: the hero runs through a gem, and a tap at the treasure box opens it.
+	[Fact]
+	public void AGemIsTakenAndAnAttackOpensTheTreasureBox()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller.instance.invincible = true;
+		GameObject gem = GameScene.Named("L1_2").GetComponentsInChildren<Collider>(true).Single(c => c.tag == "Gem").gameObject;
+		game.Run("wait 14.2");
+		Assert.False(gem.activeSelf);
+		Assert.Equal(6, CoinManager.instance.gemCount);
+		Assert.Equal(6, PlayerPrefs.GetInt("GemTotal"));
+		Assert.Equal(0, CoinManager.instance.coinCount);
+
+		game.Run("tap", "wait 0.5");
+		Assert.InRange(CoinManager.instance.coinCount, 5, 39);
+		Assert.Equal(CoinManager.instance.coinCount.ToString(), CoinManager.instance.coinLabel.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// Invincible (a beam stuns even so): the cave blocks jumps, level 3 brings the water, and a slide passes under level 4's beam.
+	[Fact]
+	public void TheCaveBlocksJumpsLevelThreeHasWaterAndASlidePassesUnderTheBeam()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		hero.invincible = true;
+		game.Run("wait 20.3", "swipe up", "wait 0.1");
+		Assert.False(hero.canJump);
+		Assert.Equal("Grounded", hero.sub_state);
+		game.Run("wait 0.4", "swipe up", "wait 0.1");
+		Assert.Equal("Jump", hero.sub_state);
+
+		game.Run("wait 23.9");
+		Assert.Equal(3, TrackPool.instance.RealLevel);
+		Assert.True(TrackPool.instance.Levels[3].water.activeSelf);
+		Assert.True(PlayerPrefs.HasKey("SwampRun"));
+
+		// Up for level 4's rope (as in RunTests), then down just before the beam.
+		game.Run("wait 18.67", "swipe up", "wait 2.38", "swipe down", "wait 0.1");
+		Assert.Contains(hero.current_piece.GetComponentsInChildren<Collider>(), c => c.tag == "DeathWall");
+		Assert.Equal("Slide", hero.sub_state);
+		game.Run("wait 0.9");
+		Assert.Equal("Running", hero.state);
+		Assert.Equal(1, Player_Life.instance.lifeCount);
+		Assert.Empty(Engine.Exceptions);
+	}
+}
