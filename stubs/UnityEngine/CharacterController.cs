@@ -78,7 +78,7 @@ namespace UnityEngine
 					if (float.IsNaN(gaps[i]) || Mathf.Abs(gaps[i] - allowed) > Skin || Mathf.Abs(gaps[i]) > Mathf.Abs(d)) continue;
 					Vector3 normal = Vector3.zero;
 					normal[axis] = d > 0f ? -1f : 1f;
-					Vector3 point = (Vector3.Scale(min + max, new Vector3(0.5f, 0.5f, 0.5f)));
+					Vector3 point = (min + max) * 0.5f;
 					point[axis] = d > 0f ? max[axis] + allowed : min[axis] + allowed;
 					hits.Add(new ControllerColliderHit { controller = this, collider = solids[i], point = point, normal = normal, moveDirection = motion.normalized });
 					flags |= axis != 1 ? CollisionFlags.Sides : d > 0f ? CollisionFlags.Above : CollisionFlags.Below;

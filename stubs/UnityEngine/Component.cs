@@ -43,6 +43,5 @@ namespace UnityEngine
 		}
 
 		internal override bool isEnabled { get { return enabledValue; } }
-
 	}
 }

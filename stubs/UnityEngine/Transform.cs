@@ -83,12 +83,7 @@ namespace UnityEngine
 
 		public Vector3 lossyScale
 		{
-			get
-			{
-				if (parentValue == null) return localScale;
-				Vector3 p = parentValue.lossyScale;
-				return new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
-			}
+			get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); }
 		}
 
 		public Vector3 forward { get { return rotation * new Vector3(0f, 0f, 1f); } }
@@ -97,7 +92,7 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(Vector3 point)
 		{
-			Vector3 p = localPosition + localRotation * new Vector3(point.x * localScale.x, point.y * localScale.y, point.z * localScale.z);
+			Vector3 p = localPosition + localRotation * Vector3.Scale(point, localScale);
 			return parentValue == null ? p : parentValue.TransformPoint(p);
 		}
 
@@ -109,7 +104,6 @@ namespace UnityEngine
 		}
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 
