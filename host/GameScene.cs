@@ -158,11 +158,12 @@ public static class GameScene
 		Go("LogoGlow", ui.mainUIAssets[2].transform);
 		ui.mainUIAssets[3] = Go("Button_NewGame", Named("Panel_Title").transform, "BoxCollider Button_Play");
 		ui.mainUIAssets[4] = Go("BlackBG", Named("Panel_Title").transform, "UISprite");
-		ui.mainUIAssets[5] = Go("TitleButtons", Named("Panel_Title").transform);
+		// The language and discount buttons are [6], shown by EnableMainUI and Button_Home, never by the fly-by; [5] is a plain object.
+		ui.mainUIAssets[6] = Go("TitleButtons", Named("Panel_Title").transform);
 		ui.mainUIAssets[0] = Go("Button_Play", Named("Panel_Title").transform, "BoxCollider Button_Play");
 		ui.mainUIAssets[1] = Go("Button_Menu", Named("Panel_Title").transform, "BoxCollider Button_SubMenu");
 		ui.mainUIAssets[0].GetComponent<Button_Play>().gameUI = Named("UI_Game");
-		ui.mainUIAssets[0].GetComponent<Button_Play>().mainButtons = new[] { ui.mainUIAssets[0], ui.mainUIAssets[1], ui.mainUIAssets[5] };
+		ui.mainUIAssets[0].GetComponent<Button_Play>().mainButtons = new[] { ui.mainUIAssets[0], ui.mainUIAssets[1], ui.mainUIAssets[6] };
 		ui.newGameAssets = new[] { Go("Label_ChooseHero", Named("UI_NewGame").transform, "UILabel"), Go("Panel_Confirm", Named("UI_NewGame").transform) }
 			.Concat(Make("UI_NewGame", "Button_Sting Button_Lioness", "BoxCollider Button_SubMenu")).ToArray();
 		ui.pauseButtons = Make("UI_Game", "Button_Pause Button_Pause", "BoxCollider Button_SubMenu");

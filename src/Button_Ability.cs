@@ -20,7 +20,6 @@ public class Button_Ability : MonoBehaviour
 			case "Button_Ability1":
 				UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability1");
 				UIManager.instance.newAbility = "Protection";
-				PlayerPrefs.SetString("RageAbility", "Protection");
 				EquipAbility();
 				break;
 			case "Button_Ability2":
@@ -35,7 +34,6 @@ public class Button_Ability : MonoBehaviour
 				{
 					UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability3");
 					UIManager.instance.newAbility = "FrenziedBlade";
-					PlayerPrefs.SetString("RageAbility", "FrenziedBlade");
 					EquipAbility();
 				}
 				break;
@@ -49,7 +47,6 @@ public class Button_Ability : MonoBehaviour
 				{
 					UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability7");
 					UIManager.instance.newAbility = "KingOfThieves";
-					PlayerPrefs.SetString("RageAbility", "KingOfThieves");
 					EquipAbility();
 				}
 				break;
@@ -63,7 +60,6 @@ public class Button_Ability : MonoBehaviour
 				{
 					UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability5");
 					UIManager.instance.newAbility = "SwiftRunner";
-					PlayerPrefs.SetString("RageAbility", "SwiftRunner");
 					EquipAbility();
 				}
 				break;
@@ -77,7 +73,6 @@ public class Button_Ability : MonoBehaviour
 				{
 					UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability9");
 					UIManager.instance.newAbility = "FavorOfGods";
-					PlayerPrefs.SetString("RageAbility", "FavorOfGods");
 					EquipAbility();
 				}
 				break;
@@ -91,7 +86,6 @@ public class Button_Ability : MonoBehaviour
 				{
 					UIManager.instance.abilitySetLabel.text = Localization.instance.Get("ability11");
 					UIManager.instance.newAbility = "Faedora";
-					PlayerPrefs.SetString("RageAbility", "Faedora");
 					EquipAbility();
 				}
 				break;

@@ -390,8 +390,6 @@ public class Button_SubMenu : MonoBehaviour
 
 
             case "Button_Weapons":
-                UIManager.instance.EnableWeaponsUI();
-
                 // Label 3 is the same for every weapon, so it is set once before the character
                 // branch.
                 UIManager.instance.weaponLabels[3].text = Localization.instance.Get("weapon17");
@@ -687,6 +685,8 @@ public class Button_SubMenu : MonoBehaviour
                         UIManager.instance.weaponLabels[2].text = "0";
                     }
                 }
+
+                UIManager.instance.EnableWeaponsUI();
 
                 UpdateCollectibles();
 

@@ -14,8 +14,11 @@ public class FirstLaunchTests
 		Assert.Equal("English", PlayerPrefs.GetString("Language"));
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 
-		// The title fly-by ends on the New Game button alone, since no hero is saved yet.
-		game.Run("wait 10", "click Button_NewGame", "wait 2.5", "click Button_Sting", "click Button_YesCharacter", "wait 7");
+		// The title fly-by ends on the New Game button alone, since no hero is saved yet: no Play, and no way round to it.
+		game.Run("wait 10");
+		Assert.True(GameScene.Named("Button_NewGame").activeInHierarchy);
+		Assert.False(GameScene.Named("Button_Play").activeInHierarchy || GameScene.Named("Button_Discount").activeInHierarchy || GameScene.Named("Button_SetLocalization").activeInHierarchy);
+		game.Run("click Button_NewGame", "wait 2.5", "click Button_Sting", "click Button_YesCharacter", "wait 7");
 		Assert.Equal(1, PlayerPrefs.GetInt("Sting"));
 		Assert.Equal("Sting", PlayerPrefs.GetString("ActivePlayer"));
 

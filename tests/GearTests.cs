@@ -70,7 +70,7 @@ public class GearTests
 	}
 
 	[Fact]
-	public void AnAbilityIsBoughtWithCoinsAndSetWhenThePlayerSaysYes()
+	public void AnAbilityIsBoughtWithCoinsAndSetWhenThePlayerSaysYesAndNotWhenNo()
 	{
 		using var game = Menu(3, 300);
 		UIManager ui = UIManager.instance;
@@ -82,6 +82,7 @@ public class GearTests
 		game.Run("click Button_Ability2", "click Button_NoAbility");
 		Assert.False(ui.abilitySetPanel.activeSelf);
 		Assert.Equal("Protection", RageManager.instance.rageAbility);
+		Assert.Equal("Protection", PlayerPrefs.GetString("RageAbility"));
 
 		game.Run("click Button_Ability2", "click Button_YesAbility");
 		Assert.Equal("FrenziedBlade", PlayerPrefs.GetString("RageAbility"));

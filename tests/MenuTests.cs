@@ -12,6 +12,10 @@ public class MenuTests
 		game.Run("click Button_Menu", "click Button_Weapons");
 		Assert.Equal(1, PlayerPrefs.GetInt("Weapon0_Sting"));
 		Assert.Equal("Equipped", UIManager.instance.weaponLabelLevel.GetComponent<UILabel>().text);
+		// Paged on to the next weapon and back out: the screen opens on the carried one again.
+		game.Run("click Button_Right", "click Button_BackWeapons", "click Button_Weapons");
+		Assert.Equal(0, UIManager.instance.weaponCount);
+		Assert.Equal("Equipped", UIManager.instance.weaponLabelLevel.GetComponent<UILabel>().text);
 		Assert.Empty(Engine.Exceptions);
 	}
 
