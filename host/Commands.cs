@@ -54,6 +54,16 @@ public static class Commands
 				Input.SetTouches(new Touch(0, end, TouchPhase.Ended, 1));
 				Frames(1);
 				return true;
+			case "slide":
+				UISlider slider = Engine.AllObjects.Where(o => o.name == arg && o.activeInHierarchy).Select(o => o.GetComponent<UISlider>()).FirstOrDefault(s => s != null);
+				if (slider == null || w.Length < 3) { Print("no active slider " + arg); return true; }
+				slider.sliderValue = float.Parse(w[2], CultureInfo.InvariantCulture);
+				Frames(1);
+				return true;
+			case "background":
+			case "foreground":
+				Engine.ApplicationPause(w[0] == "background");
+				return true;
 			case "tilt":
 				Input.acceleration = new Vector3(float.Parse(arg, CultureInfo.InvariantCulture), 0f, 0f);
 				return true;
@@ -77,6 +87,7 @@ public static class Commands
 					foreach (UISprite s in o.GetComponents<UISprite>()) if (s.enabled) Print("sprite " + o.name + ": " + s.spriteName);
 					foreach (UISlider s in o.GetComponents<UISlider>()) Print("slider " + o.name + ": " + s.sliderValue.ToString(CultureInfo.InvariantCulture));
 					foreach (UICheckbox b in o.GetComponents<UICheckbox>()) Print("checkbox " + o.name + ": " + b.isChecked);
+					foreach (AudioSource a in o.GetComponents<AudioSource>()) Print("volume " + o.name + ": " + a.volume.ToString(CultureInfo.InvariantCulture));
 				}
 				return true;
 			case "prefs":

@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The music, played through the AudioSource on the same object. SwitchMusic (a new level) fades
-/// into the next clip of music; FadeMusic (the run is over) fades back to the first one. Both end
-/// at the saved music volume.
+/// The music, played through the AudioSource on the same object, at the volume the options screen
+/// saved (1 until then). SwitchMusic (a new level) fades into the next clip of music; FadeMusic
+/// (the run is over) fades back to the first one. Both end at the saved music volume.
 /// </summary>
 public class AudioMusic : MonoBehaviour
 {
@@ -16,6 +16,7 @@ public class AudioMusic : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("MusicVolume", 1f);
 	}
 
 	IEnumerator SwitchMusic()
@@ -41,7 +42,7 @@ public class AudioMusic : MonoBehaviour
 		}
 		source.clip = clip;
 		// The volume the options screen saved, 1 until then.
-		source.volume = PlayerPrefs.HasKey("MusicVolume") ? PlayerPrefs.GetFloat("MusicVolume") : 1f;
+		source.volume = PlayerPrefs.GetFloat("MusicVolume", 1f);
 		source.Play();
 	}
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The sound effects, played through the AudioSource on the same object.
+/// The sound effects, played through the AudioSource on the same object, at the volume the
+/// options screen saved (1 until then).
 /// </summary>
 public class AudioSound : MonoBehaviour
 {
@@ -44,5 +45,6 @@ public class AudioSound : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SoundVolume", 1f);
 	}
 }

@@ -68,33 +68,38 @@ public class MenuTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// Sliders are saved on leaving the options and given back on the next visit; credits and privacy open over them.
+	static float[] Volumes() { return new[] { AudioMusic.instance.GetComponent<AudioSource>().volume, AudioSound.instance.GetComponent<AudioSource>().volume }; }
+
+	// Sliders moved are heard, saved on leaving the options, and used and given back on the next launch; credits and privacy open over them.
 	[Fact]
 	public void TheOptionsSaveTheSlidersAndOpenCreditsAndPrivacy()
 	{
 		using var game = new SceneHarness();
 		game.NewHero();
+		Assert.Equal(new[] { 1f, 1f }, Volumes());
 		game.Run("click Button_Menu", "click Button_Options");
 		UIManager ui = UIManager.instance;
 		Assert.Equal(new[] { 0.4f, 1f, 1f }, System.Array.ConvertAll(ui.optionSliders, s => s.sliderValue));
 		Assert.False(ui.optionsPanels[2].activeSelf);
-		ui.optionSliders[0].sliderValue = 0.7f;
-		ui.optionSliders[1].sliderValue = 0.2f;
-		game.Run("wait 0.1", "click Button_Credits");
+		game.Run("slide optionSliders0 0.7", "slide optionSliders1 0.2", "slide optionSliders2 0.3", "click Button_Credits");
 		Assert.Equal(0.7f, Player_Controller.instance.sensitivity);
-		Assert.Equal(0.2f, AudioMusic.instance.GetComponent<AudioSource>().volume);
 		Assert.True(ui.optionsPanels[1].activeSelf && !ui.optionsPanels[0].activeSelf);
 		game.Run("click Button_BackCredits", "click Button_Privacy");
 		Assert.True(ui.optionsPanels[2].activeSelf && !ui.optionsPanels[0].activeSelf);
 		game.Run("click Button_BackPrivacy", "click Button_BackOptions");
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("MusicVolume"));
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("SoundVolume"));
+		Assert.Equal(new[] { 0.2f, 0.3f }, Volumes());
 		game.Restart();
-		game.Run("wait 11", "click Button_CloseDiscount", "click Button_Menu", "click Button_Options");
-		Assert.Equal(new[] { 0.7f, 0.2f, 1f }, System.Array.ConvertAll(UIManager.instance.optionSliders, s => s.sliderValue));
+		game.Run("wait 11", "click Button_CloseDiscount");
+		Assert.Equal(new[] { 0.2f, 0.3f }, Volumes());
+		game.Run("click Button_Menu", "click Button_Options");
+		Assert.Equal(new[] { 0.7f, 0.2f, 0.3f }, System.Array.ConvertAll(UIManager.instance.optionSliders, s => s.sliderValue));
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// Pause slows time to a crawl, Resume counts down back to full speed, Escape pauses too, and the pause menu leads to the menu.
+	// Pause slows time to a crawl, Resume counts down back to full speed, the app sent to the background and Escape pause too,
+	// and the pause menu leads to the menu.
 	[Fact]
 	public void PauseResumeAndEscapeDuringARunAndThePauseMenuLeadsHome()
 	{
@@ -107,7 +112,9 @@ public class MenuTests
 		Assert.True(Time.timeScale < 0.001f && !pause.activeSelf);
 		game.Run("wait 1.2");
 		Assert.Equal(1f, Time.timeScale);
-		game.Run("key Escape", "alert No");
+		game.Run("background", "foreground");
+		Assert.True(Time.timeScale < 0.001f && pause.activeSelf);
+		game.Run("click Button_Resume", "wait 3.2", "key Escape", "alert No");
 		Assert.True(Time.timeScale < 0.001f && pause.activeSelf);
 		game.Run("click Button_MenuPause", "click Button_YesMenu");
 		Assert.Equal(1f, Time.timeScale);

@@ -139,6 +139,13 @@ namespace UnityEngine
 				}
 		}
 
+		// Unity's OnApplicationPause: every active script hears that the app went to the background (true) or came back (false).
+		public static void ApplicationPause(bool paused)
+		{
+			foreach (Component c in components.ToArray())
+				if (c.onEnabled && !c.destroyed && FindMethod(c.GetType(), "OnApplicationPause", 1) is MethodInfo m) Invoke(c, m, new object[] { paused });
+		}
+
 		// ---- object lifecycle ----
 
 		internal static void Register(GameObject go)
