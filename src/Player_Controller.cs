@@ -818,7 +818,7 @@ public class Player_Controller : MonoBehaviour
                         Player_Particles.instance.EnableStars();
                         fall_off_cliff = false;
                         state = "Dazed";
-                        Player_Life.instance.PlayerHit();
+                        Player_Life.instance.StartCoroutine("PlayerHit");
                         Physics.IgnoreLayerCollision(9, 10, true);
                         StartCoroutine(ResetLayerCollision(3));
                         Player_Particles.instance.Invoke("DisableStars", 1);
@@ -858,7 +858,7 @@ public class Player_Controller : MonoBehaviour
                     Player_Particles.instance.EnableStars();
                     fall_off_cliff = false;
                     state = "Dazed";
-                    Player_Life.instance.PlayerHit();
+                    Player_Life.instance.StartCoroutine("PlayerHit");
                     Physics.IgnoreLayerCollision(9, 10, true);
                     StartCoroutine(ResetLayerCollision(3));
                     Player_Particles.instance.Invoke("DisableStars", 1);
@@ -888,7 +888,7 @@ public class Player_Controller : MonoBehaviour
                 AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.lionessHit);
             }
             Player_Life.instance.lifeCount = 1;
-            Player_Life.instance.PlayerHit();
+            Player_Life.instance.StartCoroutine("PlayerHit");
             if (sub_state == "Attack")
             {
                 sub_state = "Grounded";

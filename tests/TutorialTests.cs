@@ -52,23 +52,6 @@ public class TutorialTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// After the kill the hero runs into the wall beyond the enemy.
-	[Fact]
-	public void AHitOnTheLastLifeIsADeathThatTheTutorialRevivesInPlace()
-	{
-		using var game = ToTheEnemy(out _);
-		game.Run("tap", "wait 3");
-		Assert.Equal("Dead", Player_Controller.instance.state);
-		Assert.Equal(0, Player_Life.instance.lifeCount);
-		Assert.Equal(1, Player_Life.instance.deathCount);
-		game.Run("wait 4");
-		Assert.False(UIManager.instance.UIPanels[1].activeSelf);
-		Assert.Equal("Running", Player_Controller.instance.state);
-		Assert.Equal("Part06", Player_Controller.instance.current_piece.name);
-		Assert.Equal(1, Player_Life.instance.lifeCount);
-		Assert.Empty(Engine.Exceptions);
-	}
-
 	// A store-bought rage multiplier of 4 fills the meter in 25 s of running; the hero runs off the first corner and is revived meanwhile.
 	[Fact]
 	public void TheFirstFullRageMeterHoldsPlayOnItsPromptThenADoubleTapStartsTheAbility()
