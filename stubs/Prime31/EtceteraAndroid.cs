@@ -6,15 +6,13 @@ namespace Prime31
 {
 	public static class EtceteraAndroid
 	{
-		// The alert on screen, or null titles/buttons when none is open.
-		public static string alertTitle;
+		// The buttons of the alert on screen, or null when none is open.
 		public static string[] alertButtons;
 
-		static EtceteraAndroid() { Engine.Resetting += () => { alertTitle = null; alertButtons = null; }; }
+		static EtceteraAndroid() { Engine.Resetting += () => alertButtons = null; }
 
 		public static void showAlert(string title, string message, string positiveButton, string negativeButton)
 		{
-			alertTitle = title;
 			alertButtons = new string[] { positiveButton, negativeButton };
 			Engine.Record("Etcetera: showAlert " + title + " | " + message + " | " + positiveButton + " | " + negativeButton);
 		}
@@ -28,7 +26,6 @@ namespace Prime31
 		public static bool AnswerAlert(string button)
 		{
 			if (alertButtons == null || Array.IndexOf(alertButtons, button) < 0) return false;
-			alertTitle = null;
 			alertButtons = null;
 			Engine.Record("Etcetera: alert answered " + button);
 			EtceteraAndroidManager.AlertButtonClicked(button);

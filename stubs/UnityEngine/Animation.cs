@@ -17,7 +17,6 @@ namespace UnityEngine
 		double lastTime;
 
 		public float speed { get { return speedValue; } set { Advance(); speedValue = value; } }
-		public float time { get { Advance(); return timeValue; } set { Advance(); timeValue = value; } }
 		public bool enabled { get { Advance(); return playing; } }
 
 		internal void Start()

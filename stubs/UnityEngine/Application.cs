@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		public static bool isPlaying { get { return true; } }
-
 		public static void Quit()
 		{
 			Engine.QuitRequested = true;

@@ -5,12 +5,6 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length { get; set; }
-
-		public AudioClip() { }
-
-		// For the host.
-		public AudioClip(string name, float length = 1f) { this.name = name; this.length = length; }
 	}
 
 	public class AudioSource : Behaviour

@@ -8,12 +8,8 @@ namespace UnityEngine
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller { get; internal set; }
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
-		public Vector3 moveDirection { get; internal set; }
 	}
 
 	public class CharacterController : Collider
@@ -76,11 +72,7 @@ namespace UnityEngine
 				for (int i = 0; i < solids.Count; i++)
 				{
 					if (float.IsNaN(gaps[i]) || Mathf.Abs(gaps[i] - allowed) > Skin || Mathf.Abs(gaps[i]) > Mathf.Abs(d)) continue;
-					Vector3 normal = Vector3.zero;
-					normal[axis] = d > 0f ? -1f : 1f;
-					Vector3 point = (min + max) * 0.5f;
-					point[axis] = d > 0f ? max[axis] + allowed : min[axis] + allowed;
-					hits.Add(new ControllerColliderHit { controller = this, collider = solids[i], point = point, normal = normal, moveDirection = motion.normalized });
+					hits.Add(new ControllerColliderHit { collider = solids[i] });
 					flags |= axis != 1 ? CollisionFlags.Sides : d > 0f ? CollisionFlags.Above : CollisionFlags.Below;
 				}
 				min[axis] += allowed;

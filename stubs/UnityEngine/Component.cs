@@ -18,7 +18,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string tag) { return gameObject.tag == tag; }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver)
 		{

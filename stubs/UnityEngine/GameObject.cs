@@ -85,8 +85,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public bool CompareTag(string tag) { return this.tag == tag; }
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.AllObjects) if (go.name == name && go.activeInHierarchy) return go;

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
 		public int tapCount { get; set; }
 
@@ -19,7 +18,6 @@ namespace UnityEngine
 		{
 			this.fingerId = fingerId;
 			this.position = position;
-			deltaPosition = default(Vector2);
 			this.phase = phase;
 			this.tapCount = tapCount;
 		}

@@ -20,8 +20,6 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return children[index]; }
 
-		public void SetParent(Transform newParent) { SetParent(newParent, true); }
-
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			if (newParent == parentValue) return;
