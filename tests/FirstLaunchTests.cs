@@ -31,4 +31,36 @@ public class FirstLaunchTests
 		Assert.True(hero.character_controller.isGrounded);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	// A tap skips the title fly-by to its end: New Game for a new player; for a returning one the discount offer, then Play and Menu.
+	[Fact]
+	public void ATapSkipsTheTitleFlyBy()
+	{
+		using var game = new SceneHarness();
+		game.Run("wait 1.5", "click Button_USA", "wait 1", "tap");
+		Assert.True(GameScene.Named("Button_NewGame").activeInHierarchy);
+		game.Run("click Button_NewGame", "wait 2.5", "click Button_Sting", "click Button_YesCharacter", "wait 7", "click Button_CloseDiscount");
+		game.Restart();
+		game.Run("wait 1", "tap");
+		Assert.True(UIManager.instance.UIPanels[16].activeSelf);
+		Assert.False(GameScene.Named("Button_Play").activeInHierarchy);
+		game.Run("click Button_CloseDiscount");
+		Assert.True(GameScene.Named("Button_Play").activeInHierarchy && GameScene.Named("Button_Menu").activeInHierarchy);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// The back key on the title asks whether to quit: No keeps the game, Yes quits.
+	[Fact]
+	public void TheBackKeyOnTheTitleAsksBeforeQuitting()
+	{
+		using var game = new SceneHarness();
+		game.Run("wait 1.5", "click Button_USA", "wait 11", "key Escape");
+		Assert.Equal("Quit Game", Prime31.EtceteraAndroid.alertTitle);
+		game.Run("alert No", "wait 1");
+		Assert.False(Engine.QuitRequested);
+		Assert.True(GameScene.Named("Button_NewGame").activeInHierarchy);
+		game.Run("key Escape", "alert Yes");
+		Assert.True(Engine.QuitRequested);
+		Assert.Empty(Engine.Exceptions);
+	}
 }

@@ -156,4 +156,26 @@ public class MenuTests
 		Assert.False(PlayerPrefs.HasKey("ProVersion") || PlayerPrefs.HasKey("XPMod2") || PlayerPrefs.HasKey("Lioness"));
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	// A purchase the billing reports grants its product: a gem pack adds its gems, the Pro product saves ProVersion and ends the ads.
+	[Fact]
+	public void AReportedPurchaseGrantsItsProduct()
+	{
+		using var game = new SceneHarness();
+		game.NewHero();
+		game.Run("click Button_Menu", "click Button_Store");
+		Prime31.GoogleIABManager.ReportPurchaseForTest("com.fensarix.gem20");
+		game.Run("wait 0.6");
+		Assert.Equal(25, PlayerPrefs.GetInt("GemTotal"));
+		Assert.Equal("25", IAP_Manager.instance.menuLabels[1].text);
+		Assert.True(UIManager.instance.storeAssets[2].gameObject.activeSelf);
+		Prime31.GoogleIABManager.ReportPurchaseForTest("com.fensarix.proversion");
+		Assert.Equal("ProVersion", PlayerPrefs.GetString("ProVersion"));
+		Assert.False(XPManager.instance.xpPenalty);
+		int from = game.Output.Count;
+		game.Run("click Button_BackPurchase", "click Button_BackStore", "click Button_PlayGameFromMenu", "wait 5");
+		Assert.Equal("Running", Player_Controller.instance.state);
+		Assert.DoesNotContain(game.Output.GetRange(from, game.Output.Count - from), l => l.StartsWith("AdMob: create") || l.Contains("Interstitial"));
+		Assert.Empty(Engine.Exceptions);
+	}
 }

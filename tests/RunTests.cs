@@ -91,4 +91,38 @@ public class RunTests
 		Assert.True(UIManager.instance.gameOverPanels[1].activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	// The AdMob banner is up while running, down at pause and at the save-me offer, and off on the menu; the results show an interstitial.
+	// A saved ProVersion asks for no ad at all.
+	[Fact]
+	public void AdsShowDuringAndAfterARunButNotForPro()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		game.Run("wait 6");
+		Assert.NotNull(Prime31.AdMobAndroid.banner);
+		game.Run("click Button_Pause");
+		Assert.Null(Prime31.AdMobAndroid.banner);
+		game.Run("click Button_Resume");
+		Assert.NotNull(Prime31.AdMobAndroid.banner);
+		game.Run("wait 7");
+		Assert.True(UIManager.instance.gameOverPanels[0].activeSelf);
+		Assert.Null(Prime31.AdMobAndroid.banner);
+		game.Run("click Button_SkipSaveMe", "wait 8");
+		Assert.Contains("AdMob: displayInterstitial YOUR_ADMOB_INTERSTITIAL_ID_1", game.Output);
+		game.Run("click Button_MenuGameOver");
+		Assert.True(UIManager.instance.UIPanels[4].activeSelf);
+		Assert.Null(Prime31.AdMobAndroid.banner);
+
+		// The next launch has Pro and the tutorial done, as its end saves it.
+		PlayerPrefs.SetString("ProVersion", "ProVersion");
+		PlayerPrefs.SetString("Tutorial", "Tutorial");
+		PlayerPrefs.Save();
+		game.Restart();
+		int from = game.Output.Count;
+		game.Run("wait 11", "click Button_CloseDiscount", "click Button_Play", "wait 13", "click Button_SkipSaveMe", "wait 8");
+		Assert.True(UIManager.instance.UIPanels[1].activeSelf && UIManager.instance.gameOverPanels[1].activeSelf);
+		Assert.DoesNotContain(game.Output.Skip(from), l => l.StartsWith("AdMob: create") || l.Contains("Interstitial"));
+		Assert.Empty(Engine.Exceptions);
+	}
 }

@@ -16,6 +16,7 @@ public sealed class SceneHarness : IDisposable
 	public SceneHarness(bool cutscenes = false)
 	{
 		Engine.Reset(prefs);
+		PluginsManager.canDisplayAd = true;
 		Engine.Log = Output.Add;
 		if (cutscenes) CutsceneScenes.Register(); else GameScene.Register();
 		Engine.LoadScene(0);
@@ -46,10 +47,11 @@ public sealed class SceneHarness : IDisposable
 		Run("click Button_Menu", "click Button_Options", "click Checkbox_Tutorial", "click Button_BackOptions", "click Button_PlayGameFromMenu");
 	}
 
-	// Quits and launches the game again on the same save.
+	// Quits and launches the game again on the same save; a new process starts with ads allowed, as the static field says.
 	public void Restart()
 	{
 		Engine.Reset(prefs);
+		PluginsManager.canDisplayAd = true;
 		GameScene.Register();
 		Engine.LoadScene(0);
 	}
