@@ -58,7 +58,7 @@ public class FirstLaunchTests
 	{
 		using var game = new SceneHarness();
 		game.Run("wait 1.5", "click Button_USA", "wait 11", "key Escape");
-		Assert.Equal("Quit Game", Prime31.EtceteraAndroid.alertTitle);
+		Assert.Contains(game.Output, l => l.StartsWith("Etcetera: showAlert Quit Game"));
 		game.Run("alert No", "wait 1");
 		Assert.False(Engine.QuitRequested);
 		Assert.True(GameScene.Named("Button_NewGame").activeInHierarchy);
