@@ -9,16 +9,17 @@ static class Track
 	// One string a level: its flags (defined, tutorial, lastlevel, TimeLength), then its pieces, "|" between: "[kind] item:z item:z",
 	// kind straight (40 long, the default), straightN (N long), turnLeft, turnRight or turnLeftOrRight (a fork); "6*" is six plain straights.
 	// Level 0 is the tutorial: Part05 holds its enemy, and its prompts are spaced so that one has faded out before the next.
-	// 2 turns nightmare on when it follows 3, which has the water; 5 is handed out in order; 6 loops back to 2. Random levels
+	// 2's enemy (level 2) parries the first weapon, and 2 turns nightmare on when it follows 3, which has the water; 4's cave
+	// holds a hub, from its first state changer to its second; 5 is handed out in order; 6 loops back to 2. Random levels
 	// need enough pieces for those in use ahead of the hero and a fork's right branch.
 	static readonly string[] Levels = {
 		"defined tutorial|straight80 DeathObstacle_Intro:40 DeathIntro:75|straight120 Gem:60|straight80 Tutorial:25|turnLeft Tutorial:8" +
 			"|straight240 Tutorial:5 Tutorial:150 EnemyTutorial:155 Enemy:230|straight80 Tutorial:10 Wall:50|straight120 Tutorial:10 Tutorial:100|straight80 Tutorial:60",
 		"12|LevelSwitch_Tutorial:5|Gem:20|Wall:25|Enemy:25|Golem:25|TreeTrigger:20|AnimatedBox:20|NimusBox:20 Gem:30|JumpTrigger:20|6*" +
 			"|turnLeft|turnRight|turnLeftOrRight|",
+		"12|LevelSwitch:5|Gem:20|Wall:25|Enemy:25:2|6*|turnLeft|turnRight|",
 		"12|LevelSwitch:5|Gem:20|Wall:25|Enemy:25|6*|turnLeft|turnRight|",
-		"12|LevelSwitch:5|Gem:20|Wall:25|Enemy:25|6*|turnLeft|turnRight|",
-		"12|LevelSwitch:5|StateChanger:20|Rope:13|DeathWall:25|6*|turnLeft|turnRight|",
+		"12|LevelSwitch:5|straight80 JumpTrigger:40:80 Hub:50 StateChanger:70|Rope:13|DeathWall:25|6*|turnLeft|turnRight|",
 		"defined|LevelSwitch:5|LevelSwitch:5 Gem:20|7*",
 		"12 lastlevel|LevelSwitch:5|Gem:20|Enemy:25|6*|turnLeft|turnRight|" };
 
@@ -98,11 +99,12 @@ static class Track
 		return go;
 	}
 
-	// One trigger (or enemy, rope, box...) the code reacts to, "Kind:z" along the piece.
+	// One trigger (or enemy, rope, box...) the code reacts to, "Kind:z" along the piece ("JumpTrigger:z:length" for a longer cave,
+	// "Enemy:z:level" for a stronger enemy).
 	static void Item(PiecePrefab piece, string item)
 	{
 		string kind = item.Split(':')[0];
-		float z = float.Parse(item.Split(':')[1]);
+		float z = float.Parse(item.Split(':')[1]), extra = item.Split(':').Length > 2 ? float.Parse(item.Split(':')[2]) : 0f;
 		GameObject p = piece.gameObject;
 		switch (kind)
 		{
@@ -130,7 +132,7 @@ static class Track
 				GameObject kill = Box(enemy, "KillTrigger", new Vector3(0f, 1f, -4.5f), new Vector3(10f, 2f, 7f), true, "KillTrigger");
 				kill.tag = "KillTrigger";
 				kill.GetComponent<KillTrigger>().deathTrigger = death.GetComponent<Collider>();
-				enemy.GetComponent<Enemy>().level = kind == "Golem" ? 5 : 1;
+				enemy.GetComponent<Enemy>().level = kind == "Golem" ? 5 : extra > 0f ? (int)extra : 1;
 				piece.Enemies.Add(enemy);
 				break;
 			case "DeathWall":
@@ -145,13 +147,13 @@ static class Track
 				rope.GetComponent<RopeSwing>().ropeEnd = Node(p, "RopeEnd", 0f, 32f, 0f);
 				rope.GetComponent<RopeSwing>().ropeEnd.localPosition += Vector3.up * 3f;
 				break;
+			case "Hub":
 			case "StateChanger":
+				// Hub walks the hero at 30; the StateChanger after it sets it running again at its own running_speed.
 				var changer = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(10f, 4f, 2f), true, "StateChanger").GetComponent<StateChanger>();
-				changer.tag = kind;
-				changer.state = "Running";
+				changer.tag = "StateChanger";
+				changer.state = kind == "Hub" ? "Hub" : "Running";
 				changer.sub_state = "Grounded";
-				changer.ChangeRunningSpeed = true;
-				changer.running_speed = 45f;
 				break;
 			case "AnimatedBox":
 			case "NimusBox":
@@ -160,7 +162,7 @@ static class Track
 			default:
 				// Tagged triggers, and those whose script reacts by itself.
 				string script = kind == "Tutorial" ? "Trigger_Tutorial" : kind == "EnemyTutorial" ? "EnemyLevelTriggerTutorial" : kind == "DeathIntro" ? "DeathIntro" : kind == "90DegreeTurn" ? "Turn90Degrees" : "";
-				GameObject trigger = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(10f, 4f, kind == "90DegreeTurn" ? 30f : kind == "JumpTrigger" ? 20f : 2f), true, script);
+				GameObject trigger = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(10f, 4f, kind == "90DegreeTurn" ? 30f : kind == "JumpTrigger" ? (extra > 0f ? extra : 20f) : 2f), true, script);
 				if (script == "" || kind == "90DegreeTurn") trigger.tag = kind.StartsWith("LevelSwitch") ? "LevelSwitch" : kind;
 				if (kind == "90DegreeTurn") trigger.GetComponent<Turn90Degrees>().tState = piece.type;
 				break;

@@ -27,7 +27,7 @@ public class RunTests
 		Assert.True(most <= 12, most + " pieces up at once");
 		Assert.DoesNotContain(game.Output, l => l.Contains("Needs more track pieces") || l.Contains("No Piece"));
 
-		game.Run("wait 3.7", "swipe up", "wait 0.5");
+		game.Run("wait 4.57", "swipe up", "wait 0.5");
 		Assert.Equal("RopeSwing", hero.state);
 		PiecePrefab rope = hero.current_piece;
 		game.Run("wait 2");

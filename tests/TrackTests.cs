@@ -78,6 +78,61 @@ public class TrackTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// Invincible: level 2's enemy (level 2) parries the first weapon, which stops the hero for half a second; on a later launch,
+	// with the tutorial done and the damage 2 that equipping a stronger weapon saves, the same blow kills it.
+	[Fact]
+	public void LevelTwosEnemyParriesTheFirstWeaponAndFallsToAStrongerOne()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller.instance.invincible = true;
+		game.Run("wait 29.3", "tap", "wait 0.1");
+		Enemy enemy = Player_Controller.instance.current_piece.Enemies[0].GetComponent<Enemy>();
+		Assert.Equal("Parried", Player_Controller.instance.state);
+		Assert.Equal("Parry", enemy.state);
+		game.Run("wait 0.5");
+		Assert.Equal("Running", Player_Controller.instance.state);
+		Assert.Equal(0, StatsManager.instance.killCount);
+
+		game.Restart();
+		PlayerPrefs.SetString("Tutorial", "Tutorial");
+		PlayerPrefs.SetInt("Damage_Sting", 2);
+		game.Run("wait 11", "click Button_CloseDiscount", "click Button_Play");
+		Player_Controller.instance.invincible = true;
+		game.Run("wait 30", "tap", "wait 0.1");
+		enemy = Player_Controller.instance.current_piece.Enemies[0].GetComponent<Enemy>();
+		Assert.True(enemy.Dead);
+		Assert.Equal("Running", Player_Controller.instance.state);
+		Assert.Equal(1, StatsManager.instance.killCount);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	// Level 4's cave: a hero who jumps at its mouth lands before the hub, walks it at 30 without tilt, and leaves it running.
+	[Fact]
+	public void AHeroWhoJumpsIntoLevelFoursCaveLandsWalksItsHubAndLeavesItRunning()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		hero.invincible = true;
+		game.Run("wait 60", "swipe up", "wait 0.1");
+		Assert.Equal("Jump", hero.sub_state);
+		game.Run("wait 1.2");
+		PiecePrefab cave = hero.current_piece;
+		Assert.Equal("Hub", hero.state);
+		Assert.True(hero.character_controller.isGrounded);
+		Vector3 at = hero.transform.position;
+		game.Run("tilt 1", "wait 0.2");
+		Assert.Equal(6f, Vector3.Distance(at, hero.transform.position), 1);
+		Assert.Equal(0f, Sideways(hero, cave), 2);
+		game.Run("tilt 0", "wait 0.6");
+		Assert.Equal("Running", hero.state);
+		Assert.Equal("Grounded", hero.sub_state);
+		Assert.NotSame(cave, hero.current_piece);
+		Assert.True(hero.character_controller.isGrounded && hero.canJump);
+		Assert.Empty(Engine.Exceptions);
+	}
+
 	// Invincible (a beam stuns even so): the cave blocks jumps, level 3 brings the water, and a slide passes under level 4's beam.
 	[Fact]
 	public void TheCaveBlocksJumpsLevelThreeHasWaterAndASlidePassesUnderTheBeam()
@@ -98,7 +153,7 @@ public class TrackTests
 		Assert.True(PlayerPrefs.HasKey("SwampRun"));
 
 		// Up for level 4's rope (as in RunTests), then down just before the beam.
-		game.Run("wait 18.67", "swipe up", "wait 2.38", "swipe down", "wait 0.1");
+		game.Run("wait 19.54", "swipe up", "wait 2.38", "swipe down", "wait 0.1");
 		Assert.Contains(hero.current_piece.GetComponentsInChildren<Collider>(), c => c.tag == "DeathWall");
 		Assert.Equal("Slide", hero.sub_state);
 		game.Run("wait 0.9");
