@@ -34,7 +34,7 @@ public static class GameScene
 	// Where the filler puts the objects of each script's fields, and how many and what they hold (see Filler.Fill).
 	static readonly Dictionary<string, string[]> Specs = new Dictionary<string, string[]> {
 		{ "UIManager", new[] { "panelGameOver @UI_GameOver", "gameOverStartPosition @UI_GameOver", "gameOverEndPosition @UI_GameOver",
-			"pauseStartPosition @UI_Pause", "pauseEndPosition @UI_Pause", "panelPauseButtons @UI_Pause", "panelLevelUp @UI_GameOver",
+			"pauseStartPosition @UI_Pause", "pauseEndPosition @UI_Pause", "panelPauseButtons @UI_Pause", "panelLevelUp @UI_Game /UILabel",
 			"tutorialObjects 11 @UI_Tutorial /UILabel/UISprite/UISprite", "abilityBuyNowLabels 5 @UI_Abilities", "abilityLabels 13 @UI_Abilities UILabel",
 			"abilityLabels_Level 5 @UI_Abilities UILabel", "abilityTitles 5 @UI_Abilities UILabel", "ability 6 @UI_Abilities", "abilityCam @UI_Abilities",
 			"abilityViewCam @abilityCam", "abilitySetPanel @UI_Abilities", "abilitySetLabel @abilitySetPanel", "abilityParticles 6 @UI_Abilities",
@@ -177,6 +177,9 @@ public static class GameScene
 		ui.gameOverAssets = new GameObject[8];
 		ui.gameOverAssets[4] = Go("xpSlider", Named("UI_GameOver").transform, "UISlider");
 		Fill(ui, Specs["UIManager"]);
+		// The in-run level-up banner: hidden until LowerLevelUp drops it.
+		ui.panelLevelUp.GetChild(0).gameObject.AddComponent<UILocalize>().key = "go18";
+		ui.panelLevelUp.gameObject.SetActive(false);
 		Go("Mesh", ui.tutorialObjects[3].transform.GetChild(2), "MeshRenderer");
 		for (int i = 0; i < 6; i++)
 		{

@@ -17,11 +17,16 @@ public class MenuTests
 
 	static UILabel Label(GameObject[] labels, int i) { return labels[i].GetComponent<UILabel>(); }
 
-	// The tutorial's enemy killed, the tutorial run on to its end and a death there, the save-me offer skipped.
+	// The tutorial's enemy killed; then the tutorial run on to its end and a death there, the save-me offer skipped.
+	static void Kill(SceneHarness game)
+	{
+		game.Run("wait 10.5", "swipe left", "wait 6.5", "click Button_AttackTutorial", "wait 1.25", "click Button_EnemyTutorial", "wait 0.75", "tap");
+	}
+
 	static void KillThenDie(SceneHarness game)
 	{
-		game.Run("wait 10.5", "swipe left", "wait 6.5", "click Button_AttackTutorial", "wait 1.25", "click Button_EnemyTutorial", "wait 0.75", "tap",
-			"wait 27", "click Button_SkipSaveMe");
+		Kill(game);
+		game.Run("wait 27", "click Button_SkipSaveMe");
 	}
 
 	// A gem revival completes challenge 21; its reward, 25 coins, can be claimed once.
@@ -113,7 +118,8 @@ public class MenuTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// A hero 95% into level 1 reaches level 2 with the kill; the results show it and pay 50 coins, and Run Again starts the next run.
+	// A hero 95% into level 1 reaches level 2 with the kill, which drops the banner during the run; the results show it and pay
+	// 50 coins, and Run Again starts the next run.
 	[Fact]
 	public void AKillLevelsTheHeroUpAndTheResultsPayTheLevelsCoins()
 	{
@@ -122,7 +128,10 @@ public class MenuTests
 		game.Restart();
 		PlayerPrefs.SetFloat("Experience_Sting", 0.95f);
 		game.Run("wait 11", "click Button_CloseDiscount", "click Button_Play");
-		KillThenDie(game);
+		Kill(game);
+		game.Run("wait 1", "show");
+		Assert.Contains("label panelLevelUp_0: Level up!", game.Output);
+		game.Run("wait 26", "click Button_SkipSaveMe");
 		Assert.Equal(2, PlayerPrefs.GetInt("Level_Sting"));
 		int coins = PlayerPrefs.GetInt("CoinTotal");
 		game.Run("wait 8");
