@@ -18,12 +18,14 @@ public class Player_Life : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A newly chosen hero starts with full lives and no deaths.
+	/// A newly chosen hero starts with full lives and no deaths; its starting lives are saved as
+	/// "Life_&lt;hero&gt;", which ScoreManager's no-hit achievements compare with.
 	/// </summary>
 	public void StartLife()
 	{
 		deathCount = 0;
 		ResetLife();
+		PlayerPrefs.SetInt("Life_" + GameManager.instance.activePlayer, lifeCount);
 	}
 
 	public void ResetLife()

@@ -91,4 +91,36 @@ public class RunTests
 		Assert.True(UIManager.instance.gameOverPanels[1].activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	// A new hero, who never opened the armor screen, invincible as Favor of Gods makes it (the score counts 3 times as fast): in a
+	// run with a hit (its one life, bought back with gems) the score steps its multiplier at 100,000 but earns nothing; in the next
+	// run, without a hit or revival, 100,000 earns the no-hit achievement, reported once at the game over.
+	[Fact]
+	public void TheScoreStepsAt100kWhereOnlyARunWithoutAHitEarnsTheNoHitAchievement()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		ScoreManager score = ScoreManager.instance;
+		game.Run("wait 6", "swipe left", "wait 5", "swipe right", "wait 7.7", "swipe right", "wait 4");
+		Assert.Equal(0, Player_Life.instance.lifeCount);
+		game.Run("click Button_GemRevive", "wait 4");
+		hero.invincible = score.invincible = true;
+		game.Run("wait 26");
+		Assert.Equal(1, score.multiplier);
+		Assert.Equal(score.score.ToString(), score.scoreLabel.text);
+		game.Run("wait 1");
+		Assert.True(score.score >= 100000 && score.multiplier == 2);
+		Assert.False(PlayerPrefs.HasKey("Achievement_noHit100k"));
+
+		hero.invincible = false;
+		game.Run("wait 5", "click Button_SkipSaveMe", "wait 1", "click Button_RunAgain");
+		hero.invincible = score.invincible = true;
+		game.Run("wait 25");
+		Assert.True(PlayerPrefs.HasKey("Achievement_noHit100k"));
+		hero.invincible = false;
+		game.Run("wait 5", "click Button_SkipSaveMe", "wait 1");
+		Assert.Single(game.Output, l => l.StartsWith("Achievements: report Achievement_noHit100k"));
+		Assert.Empty(Engine.Exceptions);
+	}
 }
