@@ -103,8 +103,9 @@ static class Track
 	// "Enemy:z:level" for a stronger enemy).
 	static void Item(PiecePrefab piece, string item)
 	{
-		string kind = item.Split(':')[0];
-		float z = float.Parse(item.Split(':')[1]), extra = item.Split(':').Length > 2 ? float.Parse(item.Split(':')[2]) : 0f;
+		string[] fields = item.Split(':');
+		string kind = fields[0];
+		float z = float.Parse(fields[1]), extra = fields.Length > 2 ? float.Parse(fields[2]) : 0f;
 		GameObject p = piece.gameObject;
 		switch (kind)
 		{
@@ -149,7 +150,7 @@ static class Track
 				break;
 			case "Hub":
 			case "StateChanger":
-				// Hub walks the hero at 30; the StateChanger after it sets it running again at its own running_speed.
+				// Hub walks the hero at 30 (his running_speed untouched); the StateChanger after it sets him running again at that speed.
 				var changer = Box(p, kind, new Vector3(0f, 2f, z), new Vector3(10f, 4f, 2f), true, "StateChanger").GetComponent<StateChanger>();
 				changer.tag = "StateChanger";
 				changer.state = kind == "Hub" ? "Hub" : "Running";
