@@ -71,6 +71,7 @@ static class Track
 			piece.Path.AddRange(new[] { new Vector3(0f, 0f, 15f), new Vector3(0f, 0f, 30f), new Vector3(side * 10f, 0f, 30f), new Vector3(side * 20f, 0f, 30f) });
 			Box(go, "Floor", new Vector3(type == TriggerState.turnLeftOrRight ? 0f : side * 7.5f, -0.5f, 17.5f), new Vector3(type == TriggerState.turnLeftOrRight ? 40f : 25f, 1f, 35f), false);
 			Item(piece, "90DegreeTurn:20");
+			// Its end stands taller than a jump (Item), so a hero who jumps instead of turning falls there too.
 			Item(piece, (type == TriggerState.turnLeftOrRight ? "ChasmDoor" : "Cliff") + ":38");
 		}
 		GameObject barrier = Box(go, "InvincibleCollider", new Vector3(-6f, 1f, length / 2f), new Vector3(1f, 2f, length), true, "MeshRenderer");
@@ -114,7 +115,7 @@ static class Track
 			case "ChasmDoor":
 			case "DeathObstacle_Intro":
 				GameObject obstacle = Box(p, kind, new Vector3(kind == "DeathObstacle_Intro" ? -8f : 0f, kind == "Wall" ? 0.75f : 2f, z),
-					new Vector3(10f, kind == "Wall" ? 1.5f : 4f, kind == "Wall" ? 1f : 4f), true, "DeathObstacle");
+					new Vector3(10f, kind == "Wall" ? 1.5f : kind == "DeathObstacle_Intro" ? 4f : 20f, kind == "Wall" ? 1f : 4f), true, "DeathObstacle");
 				obstacle.tag = "DeathObstacle";
 				obstacle.layer = 10;
 				obstacle.GetComponent<DeathObstacle>().dot = kind == "Wall" ? DeathObstacleType.Wall : kind == "ChasmDoor" ? DeathObstacleType.ChasmDoor : DeathObstacleType.Cliff;

@@ -151,6 +151,7 @@ public class ScoreManager : MonoBehaviour {
 
     public void ResetScore () {
         score = 0;
+        multiplier = 1;
         scoreSprite.transform.localPosition = spriteStartPos;
         scoreSprite.transform.localScale = spriteScale;
         scoreLabel.text = score.ToString ();

@@ -128,7 +128,8 @@ public class RunTests
 
 	// A new hero, who never opened the armor screen, invincible as Favor of Gods makes it (the score counts 3 times as fast): in a
 	// run with a hit (its one life, bought back with gems) the score steps its multiplier at 100,000 but earns nothing; in the next
-	// run, without a hit or revival, 100,000 earns the no-hit achievement, reported once at the game over.
+	// run, which counts from 0 at the first rate again (about 480 a half second, not 990), without a hit or revival, 100,000 earns
+	// the no-hit achievement, reported once at the game over.
 	[Fact]
 	public void TheScoreStepsAt100kWhereOnlyARunWithoutAHitEarnsTheNoHitAchievement()
 	{
@@ -148,12 +149,14 @@ public class RunTests
 		Assert.False(PlayerPrefs.HasKey("Achievement_noHit100k"));
 
 		hero.invincible = false;
-		game.Run("wait 5", "click Button_SkipSaveMe", "wait 1", "click Button_RunAgain");
+		game.Run("wait 5", "click Button_SkipSaveMe", "wait 1", "click Button_RunAgain", "wait 2");
+		Assert.Equal(1, score.multiplier);
+		Assert.InRange(score.score, 1800f, 2000f);
 		hero.invincible = score.invincible = true;
-		game.Run("wait 25");
+		game.Run("wait 34");
 		Assert.True(PlayerPrefs.HasKey("Achievement_noHit100k"));
 		hero.invincible = false;
-		game.Run("wait 5", "click Button_SkipSaveMe", "wait 1");
+		game.Run("wait 12.5", "click Button_SkipSaveMe", "wait 1");
 		Assert.Single(game.Output, l => l.StartsWith("Achievements: report Achievement_noHit100k"));
 		Assert.Empty(Engine.Exceptions);
 	}

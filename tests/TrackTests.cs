@@ -11,9 +11,10 @@ public class TrackTests
 		return off.x * right.x + off.z * right.z;
 	}
 
-	// Without invincibility: a left and a right corner, then the fork's right branch, where a jump clears the wall.
+	// Without invincibility: a left and a right corner, then the fork's right branch, where a jump clears the wall; a jump at a corner
+	// is a fall.
 	[Fact]
-	public void SwipesTakeTheCornersAndTheForksRightBranchWhereAJumpClearsTheWall()
+	public void SwipesTakeTheCornersAndTheForksRightBranchWhereAJumpClearsTheWallButAJumpAtACornerFalls()
 	{
 		using var game = new SceneHarness();
 		game.RunWithoutTutorial();
@@ -37,6 +38,14 @@ public class TrackTests
 		Assert.Equal("Running", hero.state);
 		Assert.Equal("Grounded", hero.sub_state);
 		Assert.Equal(0, Player_Life.instance.deathCount);
+
+		// The enemy ahead ends that run; in the next, a jump instead of the first corner's turn hits its Cliff and is a fall.
+		game.Run("wait 4", "click Button_SkipSaveMe", "wait 1", "click Button_RunAgain", "wait 7.2", "swipe up", "wait 0.3");
+		Assert.Equal(TriggerState.turnRight, hero.current_piece.type);
+		Assert.Equal("Dead", hero.state);
+		game.Run("wait 2.5");
+		Assert.True(UIManager.instance.canShowGem);
+		Assert.True(UIManager.instance.gameOverPanels[0].activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
