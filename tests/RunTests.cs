@@ -129,7 +129,8 @@ public class RunTests
 	// A new hero, who never opened the armor screen, invincible as Favor of Gods makes it (the score counts 3 times as fast): in a
 	// run with a hit (its one life, bought back with gems) the score steps its multiplier at 100,000 but earns nothing; in the next
 	// run, which counts from 0 at the first rate again (about 480 a half second, not 990), without a hit or revival, 100,000 earns
-	// the no-hit achievement, reported once at the game over.
+	// the no-hit achievement, reported once at the game over, which comes at level 2's enemy once the invincibility ends (its piece,
+	// passed while invincible before, is harmful again).
 	[Fact]
 	public void TheScoreStepsAt100kWhereOnlyARunWithoutAHitEarnsTheNoHitAchievement()
 	{
@@ -156,7 +157,10 @@ public class RunTests
 		game.Run("wait 34");
 		Assert.True(PlayerPrefs.HasKey("Achievement_noHit100k"));
 		hero.invincible = false;
-		game.Run("wait 12.5", "click Button_SkipSaveMe", "wait 1");
+		game.Run("wait 0.5");
+		Assert.Equal("Dead", hero.state);
+		Assert.Equal(2, hero.current_piece.Enemies[0].GetComponent<Enemy>().level);
+		game.Run("wait 2.5", "click Button_SkipSaveMe", "wait 1");
 		Assert.Single(game.Output, l => l.StartsWith("Achievements: report Achievement_noHit100k"));
 		Assert.Empty(Engine.Exceptions);
 	}

@@ -41,8 +41,10 @@ namespace UnityEngine
 
 		// Enter on the first step a controller's box overlaps a trigger's box, Stay on later steps, Exit when they part; each
 		// message goes to both objects. A pair that stops taking part (disabled, inactive, destroyed, ignored) sends no Exit.
+		// An ignored pair is forgotten once either collider stops taking part, as the engine does.
 		internal static void Step()
 		{
+			ignoredPairs.RemoveWhere(p => !p.Item1.live || !p.Item2.live);
 			List<Collider> live = LiveColliders();
 			var now = new List<(Collider, Collider)>();
 			foreach (Collider c in live)
