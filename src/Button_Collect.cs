@@ -23,10 +23,9 @@ public class Button_Collect : MonoBehaviour
         {
             case "Challenge1":
                 // This is the final total the count-up lands on, computed before any animation;
-                // CoinTotal itself is only written when the coroutine finishes.
+                // CountUpCoin saves it as CoinTotal before it animates.
                 coin = PlayerPrefs.GetInt("CoinTotal") + 25;
-                // The lifetime stat is bumped at once, so it is counted even if the object is
-                // destroyed before the count-up saves CoinTotal.
+                // The lifetime stat is bumped at once, as CoinTotal is.
                 PlayerPrefs.SetInt("TotalCoinsStat", PlayerPrefs.GetInt("TotalCoinsStat") + 25);
                 // Claim flags are numbered one below the challenge name, so Challenge1 writes
                 // ChallengeReward0.
@@ -230,14 +229,20 @@ public class Button_Collect : MonoBehaviour
     }
 
     /// <summary>
-    /// Shrinks the reward label to nothing over 0.5 s, then counts the main coin label from the
-    /// stored total up to c over another 0.5 s, then saves c.
+    /// Saves c at once, so leaving the menu mid-count keeps the reward, then shrinks the reward
+    /// label to nothing over 0.5 s and counts the main coin label from the old total up to c over
+    /// another 0.5 s.
     /// </summary>
     IEnumerator CountUpCoin(int c)
     {
         // visibleLabel must already be set by OnClick, because this coroutine reads it straight
         // away.
         UILabel mainCoin = ChallengesManager.instance.coinLabel;
+        var originalCoin = PlayerPrefs.GetInt("CoinTotal");
+        // The save and the in-memory total are written together so CoinManager and PlayerPrefs
+        // stay in step.
+        PlayerPrefs.SetInt("CoinTotal", c);
+        CoinManager.instance.coinTotal = c;
         Vector3 startScale = visibleLabel.transform.localScale;
         Vector3 endScale = Vector3.zero;
 
@@ -261,9 +266,8 @@ public class Button_Collect : MonoBehaviour
 
         for (float sizeTime = 0; sizeTime < 0.5f; sizeTime += Time.deltaTime)
         {
-            // CoinTotal stays at the old value until the end, so every frame lerps from the same
-            // start, e.g. from 100 to 125 over 0.5 s.
-            var originalCoin = PlayerPrefs.GetInt("CoinTotal");
+            // Every frame lerps from the same start, the old total, e.g. from 100 to 125 over
+            // 0.5 s.
             float scale = sizeTime / 0.5f;
             // The cast truncates toward zero, so the label can show one less than c just before
             // the loop ends; the line after the loop shows the exact value.
@@ -273,10 +277,6 @@ public class Button_Collect : MonoBehaviour
         }
 
         mainCoin.text = c.ToString();
-        // The save and the in-memory total are written together so CoinManager and PlayerPrefs
-        // stay in step.
-        PlayerPrefs.SetInt("CoinTotal", c);
-        CoinManager.instance.coinTotal = c;
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.coinsMenu);
 
         // Restores the label's size after the count-up so it shows again at its original scale.

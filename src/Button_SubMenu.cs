@@ -142,6 +142,7 @@ public class Button_SubMenu : MonoBehaviour
             case "Button_Shop":
                 UIManager.instance.storeAssets[0].gameObject.SetActive(true);
                 UIManager.instance.storeAssets[1].gameObject.SetActive(false);
+                UIManager.instance.storeAssets[2].gameObject.SetActive(false);
 
                 Transform storeCam1 = UIManager.instance.storeAssets[0].GetComponent<GUI_Position>().viewCam;
 
@@ -1571,7 +1572,7 @@ public class Button_SubMenu : MonoBehaviour
                                         UIManager.instance.armorUpgrades[2].GetComponent<UILabel>().text = Localization.instance.Get("armor13");
 
                                         //Current
-                                        UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "3";
+                                        UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "4";
                                         //Next
                                         UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "2";
 
@@ -1730,13 +1731,13 @@ public class Button_SubMenu : MonoBehaviour
                                 UIManager.instance.armorUpgrades[2].GetComponent<UILabel>().text = "(1/3)";
 
                                 //Current
-                                UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "5(+1)";
+                                UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "5";
 
                                 //Next
-                                UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "2";
+                                UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "3(+1)";
 
-                                UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().color = Color.green;
-                                UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().color = Color.white;
+                                UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().color = Color.white;
+                                UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().color = Color.green;
 
                                 UIManager.instance.armorUpgrades[5].GetComponent<UILabel>().text = cCoinTotal + "/5000";
 

@@ -12,6 +12,7 @@ public class Camera_FollowPlayer : MonoBehaviour
     public float smooth = 0.15f;
 
     float _velocity = 0.0f;
+    float _yawVelocity = 0.0f;
     public float yVelocity;
 
     void Awake()
@@ -43,7 +44,7 @@ public class Camera_FollowPlayer : MonoBehaviour
 
             Vector3 currentRot = _transform.rotation.eulerAngles;
 
-            _transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(currentRot.x, lookvec.x, ref _velocity, .1f,100), Mathf.SmoothDampAngle(currentRot.y, lookvec.y, ref _velocity, .01f,1000), currentRot.z);
+            _transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(currentRot.x, lookvec.x, ref _velocity, .1f,100), Mathf.SmoothDampAngle(currentRot.y, lookvec.y, ref _yawVelocity, .01f,1000), currentRot.z);
 
         }
         else

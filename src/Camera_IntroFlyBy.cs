@@ -78,6 +78,7 @@ public class Camera_IntroFlyBy : MonoBehaviour
         if(Input.GetMouseButtonDown(0) && canEndIntro)
         {
             StopCoroutine("Intro");
+            StopCoroutine("FadeIn");
             iTween.Stop(gameObject);
             gameObject.transform.position = new Vector3(0, 7.634f, -60.77f);
             Destroy(GetComponent<Collider>());
@@ -98,7 +99,8 @@ public class Camera_IntroFlyBy : MonoBehaviour
 
             Camera.main.farClipPlane = 55;
             dragon.ResetPosition();
-            // Colours are forced to white because the fade may not have started yet.
+            // Colours are forced to white because the fade may not have started yet, or is stopped
+            // above.
             UIManager.instance.mainUIAssets[2].GetComponent<UITexture>().enabled = true;
             UIManager.instance.mainUIAssets[2].GetComponent<UITexture>().color = Color.white;
             UIManager.instance.mainUIAssets[4].GetComponent<UISprite>().enabled = true;

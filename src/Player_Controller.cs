@@ -293,9 +293,11 @@ public class Player_Controller : MonoBehaviour
                 }
                 else if (sub_state == "Slide")
                 {
-                    // Tapping while sliding ends the slide at once so Update's Slide branch no
-                    // longer holds the short hitbox.
+                    // Tapping while sliding ends the slide at once and gives back the full 2-unit
+                    // capsule, as Update's Slide branch would, since the Attack branch takes over.
                     isSliding = false;
+                    character_controller.height = 2;
+                    character_controller.center = new Vector3(0, 1, 0);
                     if (GameManager.instance.activePlayer == "Sting")
                     {
                         sting.Play("360Attack");
@@ -510,7 +512,10 @@ public class Player_Controller : MonoBehaviour
             StartCoroutine("CaveCamera");
 
             if (sub_state == "Slide")
+            {
                 StopCoroutine("Slide");
+                Camera_FollowPlayer.instance.height = 1;
+            }
         }
 
         if (other.tag == "DeathObstacle")
@@ -1335,14 +1340,18 @@ public class Player_Controller : MonoBehaviour
                                 resetStomp = false;
                             }
                             jump_speed = 0;
+                            // The airtime count starts again with each jump.
+                            attackTimer = 0;
                             if (!canDisableJump)
                             {
                                 canJump = true;
                             }
                             // A landed jump attack keeps the Jump sub-state until its clip
-                            // finishes, so the weapon trail does not cut off early.
+                            // finishes, so the weapon trail does not cut off early. Landing
+                            // without one (or after a parried one) opens jump attacks again.
                             if (!jumpAttack)
                             {
+                                canAttackJump = true;
                                 sub_state = "Grounded";
                             }
                             else if (GameManager.instance.activePlayer == "Sting")
@@ -1515,6 +1524,9 @@ public class Player_Controller : MonoBehaviour
                         EnableTap();
                         if (sub_state != "Jump")
                         {
+                            // A stun met while sliding gives back the full 2-unit capsule.
+                            character_controller.height = 2;
+                            character_controller.center = new Vector3(0, 1, 0);
                             sub_state = "Grounded";
                         }
                         else
@@ -1557,6 +1569,9 @@ public class Player_Controller : MonoBehaviour
                     {
                         if (character_controller.isGrounded)
                         {
+                            // A jump attack parried as the hero landed ends here too.
+                            jumpAttack = false;
+                            canAttackJump = true;
                             EnableTap();
                             state = "Running";
                             sub_state = "Grounded";

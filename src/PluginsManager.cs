@@ -50,10 +50,12 @@ public class PluginsManager : MonoBehaviour
 			}
         };
 
-        // Opening an AdColony ad triggers a fresh request round, so the next ad is loading while
-        // this one plays.
+        // Opening an AdColony ad empties its slot, as a shown ad can't be shown again, and
+        // triggers a fresh request round, so the next ad is loading while this one plays.
         AdColony.Ads.OnOpened += ( AdColony.InterstitialAd ad_ ) =>
         {
+            if (ad_ == Ad) Ad = null;
+            if (ad_ == RewardedAd) RewardedAd = null;
             CacheInterstial();
         };
         AdColony.Ads.OnRewardGranted += ( string zoneID, bool success, string name, int amount ) =>

@@ -70,13 +70,15 @@ public class RageManager : MonoBehaviour {
 	
 	private void Update () {
 		// Abilities fire only while running; canDoubleTap is cleared on the first tap with
-		// tapCount ≥ 2 so a later frame cannot start a second activation.
+		// tapCount ≥ 2, and the loop stops there, so neither another touch of the same frame nor
+		// a later frame can start a second activation.
 		if (canDoubleTap && Player_Controller.instance.state == "Running") {
 			if(Input.touchCount > 0){
 				foreach (Touch t in Input.touches){
 					if (t.tapCount >= 2){
 						StartCoroutine("ActivateAbility");
 						canDoubleTap = false;
+						break;
 					} 
 				}
 			}

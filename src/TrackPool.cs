@@ -275,7 +275,8 @@ public class TrackPool : MonoBehaviour {
 					} else {
 
                         // Level 5 skips the search, so rnd keeps whatever value it last had and is
-                        // used below as it stands.
+                        // used below as it stands, with ready set.
+                        ready = true;
                         if(CurrentLevel != 5)
                         {
                             // Unity's integer Range excludes its upper bound, so the start value
@@ -291,7 +292,7 @@ public class TrackPool : MonoBehaviour {
 
                                 // The scan moves forward and wraps from Count-2 back to 1. Getting
                                 // back to the starting value means every candidate has been
-                                // rejected, and rnd is left pointing at that start.
+                                // rejected; ready is then false, so nothing is placed this pass.
                                 if (rnd < Levels[CurrentLevel].Sections.Count-2)
                                 {
                                     rnd++;
@@ -303,6 +304,7 @@ public class TrackPool : MonoBehaviour {
                                 if (rnd == rndend)
                                 {
                                     Debug.LogWarning("No Piece Avaliable");
+                                    ready = false;
                                     break;
                                 }
                                 else
@@ -436,9 +438,9 @@ public class TrackPool : MonoBehaviour {
                         }
 						
 						// This check stops a piece that is already active from being placed a
-						// second time. That can happen when the search fails and falls through
-						// with rnd still on an active piece.
-						if( !Levels[CurrentLevel].Sections[rnd].gameObject.activeSelf )
+						// second time, and one the search rejected (ready false) from being
+						// placed at all.
+						if( ready && !Levels[CurrentLevel].Sections[rnd].gameObject.activeSelf )
 						{
 							Levels[CurrentLevel].Sections[rnd].gameObject.SetActive(true);
 							Levels[CurrentLevel].Sections[rnd].NextPath = null;
@@ -465,20 +467,34 @@ public class TrackPool : MonoBehaviour {
 
 							// A fork builds its right branch at once: one piece on EndRightNode,
 							// followed by three more pieces in a chain. Both calls recurse into
-							// this method and can return null, which would throw on .transform.
+							// this method and can return null: a fork with no right branch is put
+							// back and the search goes on, and a shorter chain stops where the
+							// pool ran out.
 							if (newPiece.type ==  TriggerState.turnLeftOrRight)
 							{
 								PiecePrefab pp = newPiece;
-                                pp.NextPathRight =  GetNextPiece(pp, true).transform;
+								PiecePrefab right = GetNextPiece(pp, true);
+								if (right == null)
+								{
+									newPiece.gameObject.SetActive(false);
+									newPiece = null;
+								}
+								else
+								{
+                                pp.NextPathRight =  right.transform;
 								pp = pp.NextPathRight.GetComponent<PiecePrefab>();
 								for(int i = 0; i < 3;i++)
 								{
                                     if (pp.NextPath == null)
                                     {
-                                        pp.NextPath = instance.GetNextPiece(pp, false).transform;
+                                        PiecePrefab next = instance.GetNextPiece(pp, false);
+                                        if (next == null)
+                                            break;
+                                        pp.NextPath = next.transform;
 
                                     }
                                     pp = pp.NextPath.GetComponent<PiecePrefab>();
+								}
 								}
 							}	
 							

@@ -98,8 +98,7 @@ public class UILocalize : MonoBehaviour
 		// applied.
 		mLanguage = loc.currentLanguage;
 		// Per-language size and typeface. Languages not listed here keep their scale and font
-		// unchanged. Every branch assigns lbl.font, so a sprite widget reaching a listed language
-		// dereferences a null label.
+		// unchanged. A sprite widget has no font, so only a label takes one.
 		switch (loc.currentLanguage)
 		{
 			case "English":
@@ -119,11 +118,11 @@ public class UILocalize : MonoBehaviour
 			// fonts[1], and any other non-empty key takes fonts[0]. An empty key leaves the font
 			// unchanged.
 			if (loc.keysMenu.Contains (key)) {
-						lbl.font = loc.fonts [2];
+						if (lbl != null) lbl.font = loc.fonts [2];
 				} else if (loc.keysTitleFont.Contains (key)) {
-						lbl.font = loc.fonts [1];
+						if (lbl != null) lbl.font = loc.fonts [1];
 				} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-						lbl.font = loc.fonts [0];
+						if (lbl != null) lbl.font = loc.fonts [0];
 				}
 				break;
 			case "Chinese":
@@ -133,25 +132,25 @@ public class UILocalize : MonoBehaviour
 						transform.localScale = halfSize;
 				}
 				// This language always uses fonts[0], whatever the key lists say.
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 				break;
 			case "HongKong":
 				if (key != "menu4" && key != "menu5" && key != "menu6" && key != "menu7" && key != "menu8" && key != "menu9" && key != "menu10" && key != "menu11" && key != "menu12" && key != "menu15") {
 						transform.localScale = halfSize;
 				}
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 				break;
 			case "Taiwan":
 				if (key != "menu4" && key != "menu5" && key != "menu6" && key != "menu7" && key != "menu8" && key != "menu9" && key != "menu10" && key != "menu11" && key != "menu12" && key != "menu15") {
 						transform.localScale = halfSize;
 				}
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 				break;
 			case "Japanese":
 				if (key != "menu4" && key != "menu5" && key != "menu6" && key != "menu7" && key != "menu8" && key != "menu9" && key != "menu10" && key != "menu11" && key != "menu12" && key != "menu15") {
 						transform.localScale = halfSize;
 				}
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 				break;
 			case "Mexico":
 				// Keys not in this list return to the authored scale. The branches below give
@@ -179,11 +178,11 @@ public class UILocalize : MonoBehaviour
 				}
 			}
 			if (loc.keysMenu.Contains (key)) {
-						lbl.font = loc.fonts [2];
+						if (lbl != null) lbl.font = loc.fonts [2];
 				} else if (loc.keysTitleFont.Contains (key)) {
-						lbl.font = loc.fonts [1];
+						if (lbl != null) lbl.font = loc.fonts [1];
 				} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-						lbl.font = loc.fonts [0];
+						if (lbl != null) lbl.font = loc.fonts [0];
 				}
 				break;
 			case "Spanish":
@@ -205,11 +204,11 @@ public class UILocalize : MonoBehaviour
 				}
 			}
 			if (loc.keysMenu.Contains (key)) {
-						lbl.font = loc.fonts [2];
+						if (lbl != null) lbl.font = loc.fonts [2];
 				} else if (loc.keysTitleFont.Contains (key)) {
-						lbl.font = loc.fonts [1];
+						if (lbl != null) lbl.font = loc.fonts [1];
 				} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-						lbl.font = loc.fonts [0];
+						if (lbl != null) lbl.font = loc.fonts [0];
 				}
 				break;
 			case "French":
@@ -238,11 +237,11 @@ public class UILocalize : MonoBehaviour
 						transform.localScale = new Vector3 (30f, 30f, 1f);
 				}
 			if (loc.keysMenu.Contains (key)) {
-						lbl.font = loc.fonts [2];
+						if (lbl != null) lbl.font = loc.fonts [2];
 				} else if (loc.keysTitleFont.Contains (key)) {
-						lbl.font = loc.fonts [1];
+						if (lbl != null) lbl.font = loc.fonts [1];
 				} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-						lbl.font = loc.fonts [0];
+						if (lbl != null) lbl.font = loc.fonts [0];
 				}
 				break;
 		case "German":
@@ -272,11 +271,11 @@ public class UILocalize : MonoBehaviour
 				transform.localScale = new Vector3 (20f, 20f, 1f);
 			}
 			if (loc.keysMenu.Contains (key)) {
-				lbl.font = loc.fonts [2];
+				if (lbl != null) lbl.font = loc.fonts [2];
 			} else if (loc.keysTitleFont.Contains (key)) {
-				lbl.font = loc.fonts [1];
+				if (lbl != null) lbl.font = loc.fonts [1];
 			} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 			}
 			break;
 			case "Italian":
@@ -301,11 +300,11 @@ public class UILocalize : MonoBehaviour
 				transform.localPosition = new Vector3 (-.095f, transform.localPosition.y, transform.localPosition.z);
 			}
 			if (loc.keysMenu.Contains (key)) {
-				lbl.font = loc.fonts [2];
+				if (lbl != null) lbl.font = loc.fonts [2];
 			} else if (loc.keysTitleFont.Contains (key)) {
-				lbl.font = loc.fonts [1];
+				if (lbl != null) lbl.font = loc.fonts [1];
 			} else if (!loc.keysMenu.Contains (key) && !loc.keysTitleFont.Contains (key) && !string.IsNullOrEmpty (key)) {
-				lbl.font = loc.fonts [0];
+				if (lbl != null) lbl.font = loc.fonts [0];
 			}
 			break;
 		}

@@ -404,6 +404,10 @@ public class UIManager : MonoBehaviour
                         g.SetActive(false);
                     }
                 }
+                foreach (GameObject g in playerArmorL)
+                {
+                    g.SetActive(false);
+                }
                 playerArmorS[0].SetActive(true);                  
                 player.GetComponent<Player_Controller>().sting = playerArmorS[0].GetComponent<Animation>();
                 player.GetComponent<Player_Controller>().CacheAnimations();
@@ -416,6 +420,10 @@ public class UIManager : MonoBehaviour
                     { 
                         g.SetActive(false);
                     }
+                }
+                foreach (GameObject g in playerArmorS)
+                {
+                    g.SetActive(false);
                 }
                 playerArmorL[0].SetActive(true);
                 player.GetComponent<Player_Controller>().lioness = playerArmorL[0].GetComponent<Animation>();                                                      
@@ -2738,7 +2746,7 @@ public class UIManager : MonoBehaviour
         // goDuration.
         gameOverPanels[5].transform.localPosition = new Vector3(-1000f, gameOverPanels[5].transform.localPosition.y, gameOverPanels[5].transform.localPosition.z);
         startPosRewards = gameOverPanels[5].transform.localPosition;
-        endPosRewards = new Vector3(0, gameOverPanels[5].transform.localPosition.y, gameOverPanels[6].transform.localPosition.z);
+        endPosRewards = new Vector3(0, gameOverPanels[5].transform.localPosition.y, gameOverPanels[5].transform.localPosition.z);
         for(float timer = 0; timer < goDuration; timer += Time.deltaTime)
         {
             float progress = timer / goDuration;

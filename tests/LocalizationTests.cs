@@ -14,6 +14,12 @@ public class LocalizationTests
 		game.Run("wait 6");
 		Assert.Equal("Tutorial 1", FirstPrompt());
 		Assert.Equal(3, Localization.instance.fonts.Count);
+		// A sprite widget takes its sprite's name from the language.
+		GameObject icon = new GameObject("LocalizedIcon");
+		icon.AddComponent<UISprite>();
+		icon.AddComponent<UILocalize>().key = "tutorial1";
+		game.Run("wait 0.1");
+		Assert.Equal("Tutorial 1", icon.GetComponent<UISprite>().spriteName);
 
 		game.Run("click Button_Pause", "click Button_MenuPause", "click Button_YesMenu", "click Button_Home", "click Button_SetLocalization", "click Button_Japan");
 		Assert.Equal("Japanese", PlayerPrefs.GetString("Language"));

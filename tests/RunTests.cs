@@ -66,6 +66,7 @@ public class RunTests
 	}
 
 	// Paying 3 of the 5 starting gems revives the hero; the next death in the run costs 5, and letting that offer run out ends the run.
+	// The revival's challenge reward is kept by a player who leaves the challenges before its count-up ends.
 	[Fact]
 	public void GemsBuyARevivalAndEachDeathOfTheRunRaisesThePrice()
 	{
@@ -89,6 +90,11 @@ public class RunTests
 		Assert.Equal("x5", GameScene.Named("Button_GemRevive").GetComponent<Button_GemRevive>().gemLabel.text);
 		game.Run("wait 4");
 		Assert.True(UIManager.instance.gameOverPanels[1].activeSelf);
+		int coins = PlayerPrefs.GetInt("CoinTotal");
+		game.Run("wait 1", "click Button_MenuGameOver", "click Button_Challenges", "click Button_Collect", "click Button_BackChallenges");
+		Assert.True(PlayerPrefs.HasKey("ChallengeReward20"));
+		Assert.Equal(coins + 25, PlayerPrefs.GetInt("CoinTotal"));
+		Assert.Equal(coins + 25, CoinManager.instance.coinTotal);
 		Assert.Empty(Engine.Exceptions);
 	}
 

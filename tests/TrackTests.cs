@@ -49,6 +49,29 @@ public class TrackTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// A slide cut short by a tap, or ended by a wall's stun (the hero has a life to spare), leaves the hero at full height again.
+	[Fact]
+	public void ASlideCutShortByATapOrStoppedByAWallLeavesTheHeroAtFullHeight()
+	{
+		using var game = new SceneHarness();
+		game.RunWithoutTutorial();
+		Player_Controller hero = Player_Controller.instance;
+		game.Run("wait 5", "swipe down");
+		Assert.Equal(1f, hero.character_controller.height);
+		game.Run("tap", "wait 0.85");
+		Assert.Equal("Grounded", hero.sub_state);
+		Assert.Equal(2f, hero.character_controller.height);
+
+		Player_Life.instance.lifeCount = 2;
+		game.Run("swipe left", "wait 5", "swipe right", "wait 7.7", "swipe right", "wait 1.2", "swipe down", "wait 0.3");
+		Assert.Equal("Stunned", hero.state);
+		Assert.Equal("Slide", hero.sub_state);
+		game.Run("wait 1.5");
+		Assert.Equal("Running", hero.state);
+		Assert.Equal(2f, hero.character_controller.height);
+		Assert.Empty(Engine.Exceptions);
+	}
+
 	// Tilting the device moves the hero off the middle of the path, as far as 2 units either way.
 	[Fact]
 	public void TiltSteersTheHeroAcrossThePath()
@@ -87,8 +110,8 @@ public class TrackTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// Invincible: level 2's enemy (level 2) parries the first weapon, which stops the hero for half a second; on a later launch,
-	// with the tutorial done and the damage 2 that equipping a stronger weapon saves, the same blow kills it.
+	// Invincible: level 2's enemy (level 2) parries the first weapon, which stops the hero for half a second, a jump attack too; on
+	// a later launch, with the tutorial done and the damage 2 that equipping a stronger weapon saves, the same blow kills it.
 	[Fact]
 	public void LevelTwosEnemyParriesTheFirstWeaponAndFallsToAStrongerOne()
 	{
@@ -102,6 +125,17 @@ public class TrackTests
 		game.Run("wait 0.5");
 		Assert.Equal("Running", Player_Controller.instance.state);
 		Assert.Equal(0, StatsManager.instance.killCount);
+
+		// A jump attack that lands on it is parried too; after it the hero can jump-attack, and be hurt, again.
+		game.Restart();
+		PlayerPrefs.SetString("Tutorial", "Tutorial");
+		game.Run("wait 11", "click Button_CloseDiscount", "click Button_Play");
+		Player_Controller.instance.invincible = true;
+		game.Run("wait 29.2", "swipe up", "wait 0.15", "tap", "wait 0.6");
+		Assert.Equal("Parry", Player_Controller.instance.current_piece.Enemies[0].GetComponent<Enemy>().state);
+		game.Run("wait 1");
+		Assert.False(Player_Controller.instance.jumpAttack);
+		Assert.True(Player_Controller.instance.canAttackJump);
 
 		game.Restart();
 		PlayerPrefs.SetString("Tutorial", "Tutorial");
