@@ -30,8 +30,8 @@ public class TrackPool : MonoBehaviour {
 	
 	public Color AmbienceColor;
 
-	private Renderer skyBoxGO;
-	private Renderer backgroundGO;
+	private Renderer skyBoxRenderer;
+	private Renderer backgroundRenderer;
 
 	public bool Frozen;
 	public	bool HasStarted;
@@ -84,15 +84,15 @@ public class TrackPool : MonoBehaviour {
         // The next call to GetNextPiece will place the start piece of level 0 first.
         gotstartpiece = false;
         
-        skyBoxGO.material = Levels[0].skyBox;
+        skyBoxRenderer.material = Levels[0].skyBox;
         
 
-        foreach(GameObject nimsus in GameManager.instance.nimus2_3)
+        foreach(GameObject nimus in GameManager.instance.nimus2_3)
         {
-            if (nimsus.activeSelf == true)
+            if (nimus.activeSelf == true)
             {
-                nimsus.GetComponent<NimusReset>().Reset();
-                nimsus.SetActive(false);
+                nimus.GetComponent<NimusReset>().Reset();
+                nimus.SetActive(false);
             }
         }
 	}
@@ -100,9 +100,9 @@ public class TrackPool : MonoBehaviour {
 	
 	void Awake(){
 		instance = this;
-		skyBoxGO = GameObject.FindWithTag("SkyBox").GetComponent<Renderer>();
+		skyBoxRenderer = GameObject.FindWithTag("SkyBox").GetComponent<Renderer>();
 		BG = GameObject.FindWithTag("Background");
-		backgroundGO = BG.GetComponent<Renderer>();
+		backgroundRenderer = BG.GetComponent<Renderer>();
 	}
 
 	void Start () {	// Start is called just before any of the Update methods is called the first time.
@@ -173,8 +173,8 @@ public class TrackPool : MonoBehaviour {
         }
 		// The skybox, background and target colours come from CurrentLevel. Level-specific setup
 		// is keyed to RealLevel, which is copied from CurrentLevel just above.
-		skyBoxGO.material = Levels[CurrentLevel].skyBox;
-		backgroundGO.material = Levels[CurrentLevel].background;
+		skyBoxRenderer.material = Levels[CurrentLevel].skyBox;
+		backgroundRenderer.material = Levels[CurrentLevel].background;
 		
 		FogColor = Levels[CurrentLevel].FogColor;
 		SunColor = Levels[CurrentLevel].SunColor;
@@ -226,9 +226,9 @@ public class TrackPool : MonoBehaviour {
 				// For example, two such pieces give 7 + 8 = 15, which is printed beside the
 				// current section count.
 				int sharedCount = 7;
-				foreach (PiecePrefab piecents in Levels[CurrentLevel].Sections)
+				foreach (PiecePrefab piece in Levels[CurrentLevel].Sections)
 				{
-					if (piecents.type == TriggerState.turnLeftOrRight)
+					if (piece.type == TriggerState.turnLeftOrRight)
 					{
 						sharedCount+=4;
 					}
