@@ -445,9 +445,9 @@ public class Button_ArmorIcon : MonoBehaviour {
 					UIManager.instance.iconArmor[1].SetActive(false);
 
 					//Set Title
-					string temp4 = Localization.instance.Get("armor15");
-					labelLevel.text = temp4;
-					armorTitle.GetComponent<UILabel>().text = temp4;
+					string tier0Title = Localization.instance.Get("armor15");
+					labelLevel.text = tier0Title;
+					armorTitle.GetComponent<UILabel>().text = tier0Title;
 
 					if(PlayerPrefs.GetInt("CurrentArmor_Sting") == 0){
 						labelLevel.text = Localization.instance.Get("weapon17");
@@ -477,9 +477,9 @@ public class Button_ArmorIcon : MonoBehaviour {
 					UIManager.instance.iconArmor[2].SetActive(false);
 
 					//Set Title
-					string temp = Localization.instance.Get("armor16");
-					labelLevel.text = temp;
-					armorTitle.GetComponent<UILabel>().text = temp;
+					string tier1Title = Localization.instance.Get("armor16");
+					labelLevel.text = tier1Title;
+					armorTitle.GetComponent<UILabel>().text = tier1Title;
 
 					// Lock check for tier 1. Every arrow move re-evaluates it, because collider
 					// state is left over from the previous tier.
