@@ -30,17 +30,17 @@ public class Button_SubMenu : MonoBehaviour
             case "Button_Abilities":
                 UIManager.instance.EnableAbilitiesUI();
 
-                Transform abilityCam = UIManager.instance.abilityViewCam.transform;
+                Transform abilityViewCam = UIManager.instance.abilityViewCam.transform;
 
                 // The camera Y depends on the resolution flag. If none of these flags is set, the
                 // camera stays where it was.
                 if (UIManager.instance.is960x640 || UIManager.instance.is1024x768)
                 {
-                    abilityCam.localPosition = new Vector3(abilityCam.localPosition.x, 2829, abilityCam.localPosition.z);
+                    abilityViewCam.localPosition = new Vector3(abilityViewCam.localPosition.x, 2829, abilityViewCam.localPosition.z);
                 }
                 else if (UIManager.instance.is1136x640 || UIManager.instance.is600x1024 || UIManager.instance.is1200x1920 || UIManager.instance.is480x800 || UIManager.instance.is720x1280)
                 {
-                    abilityCam.localPosition = new Vector3(abilityCam.localPosition.x, 2700, abilityCam.localPosition.z);
+                    abilityViewCam.localPosition = new Vector3(abilityViewCam.localPosition.x, 2700, abilityViewCam.localPosition.z);
                 }
 
                 UpdateCollectibles();
@@ -1338,9 +1338,7 @@ public class Button_SubMenu : MonoBehaviour
 
                 // The total is read once for the label text. The comparisons below read
                 // PlayerPrefs again, and both reads give the same value within this click.
-                int coinsCache = PlayerPrefs.GetInt("CoinTotal");
-
-                string cCoinTotal = coinsCache.ToString();
+                string cCoinTotal = PlayerPrefs.GetInt("CoinTotal").ToString();
 
                 if (GameManager.instance.activePlayer == "Sting")
                 {
