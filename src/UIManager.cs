@@ -2435,8 +2435,7 @@ public class UIManager : MonoBehaviour
         {
             statLabels[7].GetComponent<UISlider>().sliderValue = PlayerPrefs.GetFloat("Experience_" + GameManager.instance.activePlayer);
             // Example: 0.73 → "73%".
-            int expInt = Mathf.RoundToInt(PlayerPrefs.GetFloat("Experience_" + GameManager.instance.activePlayer) * 100);
-            statLabels[8].GetComponent<UILabel>().text = expInt.ToString() + "%";
+            statLabels[8].GetComponent<UILabel>().text = Mathf.RoundToInt(PlayerPrefs.GetFloat("Experience_" + GameManager.instance.activePlayer) * 100).ToString() + "%";
         }
         else
         {
@@ -2651,8 +2650,7 @@ public class UIManager : MonoBehaviour
         }
         gameOverAssets[4].GetComponent<UISlider>().sliderValue = target;
         // The fraction is shown as a rounded percent. Example: 0.456 → 46%.
-        int xp = Mathf.RoundToInt(target * 100);
-        gameOverAssets[7].GetComponent<UILabel>().text = xp.ToString() + "%";
+        gameOverAssets[7].GetComponent<UILabel>().text = Mathf.RoundToInt(target * 100).ToString() + "%";
         // The new score is compared with the saved best before NewHighScore overwrites it.
         // NewHighScore then makes the same level-up choice that the two branches below make.
         if (ScoreManager.instance.endScore > PlayerPrefs.GetInt("Score"))
