@@ -20,7 +20,7 @@ public class SetFont : MonoBehaviour
 	private void Awake()
 	{
 		// Awake runs before the first OnEnable, so this reads the unadjusted editor scale.
-		this.normalSize = base.transform.localScale;
+		this.normalSize = transform.localScale;
 		// The CJK scale is half outside build index 0, e.g. (40,40,40) becomes (20,20,20). In
 		// scene 0 it is three quarters, e.g. (40,40,40) becomes (30,30,30).
 		if (SceneManager.GetActiveScene().buildIndex != 0)
@@ -50,31 +50,31 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			// fontType selects fonts[0], [1] or [2], so fonts needs at least three entries for
 			// this language. Any other eFont value leaves the font unchanged.
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		// Chinese, HongKong, Taiwan and Japanese use halfSize and fonts[0] for every fontType, so
@@ -86,19 +86,19 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.halfSize;
+				transform.localScale = this.halfSize;
 			}
-			base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+			GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			break;
 		case "HongKong":
 			if (SceneManager.GetActiveScene().buildIndex != 0)
@@ -107,19 +107,19 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.halfSize;
+				transform.localScale = this.halfSize;
 			}
-			base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+			GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			break;
 		case "Taiwan":
 			if (SceneManager.GetActiveScene().buildIndex != 0)
@@ -128,19 +128,19 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.halfSize;
+				transform.localScale = this.halfSize;
 			}
-			base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+			GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			break;
 		case "Japanese":
 			if (SceneManager.GetActiveScene().buildIndex != 0)
@@ -149,19 +149,19 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.halfSize;
+						transform.localScale = this.halfSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.halfSize;
+				transform.localScale = this.halfSize;
 			}
-			base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+			GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			break;
 		// Outside scene 0, the seven named stat labels get an absolute scale of 30, not one
 		// derived from normalSize, so their authored scale has no effect there. In scene 0 every
@@ -173,40 +173,40 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+						if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 						{
-							base.transform.localScale = new Vector3(30f, 30f, 30f);
+							transform.localScale = new Vector3(30f, 30f, 30f);
 						}
 						else
 						{
-							base.transform.localScale = this.normalSize;
+							transform.localScale = this.normalSize;
 						}
 					}
-					else if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+					else if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 					{
-						base.transform.localScale = new Vector3(30f, 30f, 30f);
+						transform.localScale = new Vector3(30f, 30f, 30f);
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		// Same branching as the Mexico case.
@@ -217,40 +217,40 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+						if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 						{
-							base.transform.localScale = new Vector3(30f, 30f, 30f);
+							transform.localScale = new Vector3(30f, 30f, 30f);
 						}
 						else
 						{
-							base.transform.localScale = this.normalSize;
+							transform.localScale = this.normalSize;
 						}
 					}
-					else if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+					else if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 					{
-						base.transform.localScale = new Vector3(30f, 30f, 30f);
+						transform.localScale = new Vector3(30f, 30f, 30f);
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		// French also skips Label_Reward outside scene 0, in and out of the tutorial, so it keeps
@@ -262,40 +262,40 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+						if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 						{
-							base.transform.localScale = new Vector3(30f, 30f, 30f);
+							transform.localScale = new Vector3(30f, 30f, 30f);
 						}
-						else if (base.gameObject.name != "Label_Reward")
+						else if (gameObject.name != "Label_Reward")
 						{
-							base.transform.localScale = this.normalSize;
+							transform.localScale = this.normalSize;
 						}
 					}
-					else if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+					else if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 					{
-						base.transform.localScale = new Vector3(30f, 30f, 30f);
+						transform.localScale = new Vector3(30f, 30f, 30f);
 					}
-					else if (base.gameObject.name != "Label_TapAttack" && base.gameObject.name != "Label_Reward")
+					else if (gameObject.name != "Label_TapAttack" && gameObject.name != "Label_Reward")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		// Same branching as the Mexico case.
@@ -306,40 +306,40 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+						if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 						{
-							base.transform.localScale = new Vector3(30f, 30f, 30f);
+							transform.localScale = new Vector3(30f, 30f, 30f);
 						}
 						else
 						{
-							base.transform.localScale = this.normalSize;
+							transform.localScale = this.normalSize;
 						}
 					}
-					else if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+					else if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 					{
-						base.transform.localScale = new Vector3(30f, 30f, 30f);
+						transform.localScale = new Vector3(30f, 30f, 30f);
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		// Same branching as the Mexico case.
@@ -350,40 +350,40 @@ public class SetFont : MonoBehaviour
 				{
 					if (!GameManager.instance.tutorial)
 					{
-						if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+						if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 						{
-							base.transform.localScale = new Vector3(30f, 30f, 30f);
+							transform.localScale = new Vector3(30f, 30f, 30f);
 						}
 						else
 						{
-							base.transform.localScale = this.normalSize;
+							transform.localScale = this.normalSize;
 						}
 					}
-					else if (base.gameObject.name == "Label_HighestScore" || base.gameObject.name == "Label_MostCoins" || base.gameObject.name == "Label_MostKills" || base.gameObject.name == "Label_TotalGames" || base.gameObject.name == "Label_TotalCoins" || base.gameObject.name == "Label_TotalKills" || base.gameObject.name == "Label_SelectChar")
+					else if (gameObject.name == "Label_HighestScore" || gameObject.name == "Label_MostCoins" || gameObject.name == "Label_MostKills" || gameObject.name == "Label_TotalGames" || gameObject.name == "Label_TotalCoins" || gameObject.name == "Label_TotalKills" || gameObject.name == "Label_SelectChar")
 					{
-						base.transform.localScale = new Vector3(30f, 30f, 30f);
+						transform.localScale = new Vector3(30f, 30f, 30f);
 					}
-					else if (base.gameObject.name != "Label_TapAttack")
+					else if (gameObject.name != "Label_TapAttack")
 					{
-						base.transform.localScale = this.normalSize;
+						transform.localScale = this.normalSize;
 					}
 				}
 			}
 			else
 			{
-				base.transform.localScale = this.normalSize;
+				transform.localScale = this.normalSize;
 			}
 			if (this.fontType == eFont.Default)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[0];
+				GetComponent<UILabel>().font = Localization.instance.fonts[0];
 			}
 			if (this.fontType == eFont.Title)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[1];
+				GetComponent<UILabel>().font = Localization.instance.fonts[1];
 			}
 			if (this.fontType == eFont.Menu)
 			{
-				base.GetComponent<UILabel>().font = Localization.instance.fonts[2];
+				GetComponent<UILabel>().font = Localization.instance.fonts[2];
 			}
 			break;
 		}

@@ -7,7 +7,7 @@ public class Trigger_Tutorial : MonoBehaviour
 		if (collider.tag == "Player")
 		{
 			// Disarmed after one entry; OnDisable re-arms the zone.
-			base.GetComponent<Collider>().enabled = false;
+			GetComponent<Collider>().enabled = false;
 			// Runs on UIManager by method name, which must match exactly.
 			UIManager.instance.StartCoroutine("EnableTutorialObjects");
 		}
@@ -15,6 +15,6 @@ public class Trigger_Tutorial : MonoBehaviour
 
 	private void OnDisable()
 	{
-		base.GetComponent<Collider>().enabled = true;
+		GetComponent<Collider>().enabled = true;
 	}
 }
