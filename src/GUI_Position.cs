@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class GUI_Position : MonoBehaviour 
+public class GUI_Position : MonoBehaviour 
 {	
 	/// <summary>
 	/// Camera transform assigned in the Inspector; null until set there.
