@@ -21,7 +21,7 @@ public class GameCenterAchievements : MonoBehaviour
 		{
 			if (PlayerPrefs.HasKey(key))
 			{
-				AchievementService.Report(PlayerPrefs.GetString(key), 100.0);
+				Social.ReportProgress(PlayerPrefs.GetString(key), 100.0, success => { });
 			}
 		}
 	}
