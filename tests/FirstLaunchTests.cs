@@ -1,4 +1,4 @@
-// The first job: first launch, English, the title, a new game, a hero, and the tutorial run along the placed track.
+// First launch: English, the title, a new game, a hero, and the tutorial run along the placed track.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// The run's own jobs as a player meets them: corners and the fork, jumps and slides, tilt, gems and treasure, the levels' own setups.
+// The run as a player meets it: corners and the fork, jumps and slides, tilt, gems and treasure, the levels' own setups.
 using System.Linq;
 using UnityEngine;
 using Xunit;
