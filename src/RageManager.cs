@@ -245,9 +245,9 @@ public class RageManager : MonoBehaviour {
 	/// Drains the slider linearly from 1 to 0 over the given number of seconds, e.g. half empty
 	/// after 7.5 s of a 15 s drain, then resets all rage state.
 	/// </summary>
-	public IEnumerator DecreaseSlider (float rate) {
-		for (float t = 0; t < rate; t += Time.deltaTime) {
-			rageSlider.sliderValue = Mathf.Lerp(1f, 0f, t / rate);
+	public IEnumerator DecreaseSlider (float duration) {
+		for (float t = 0; t < duration; t += Time.deltaTime) {
+			rageSlider.sliderValue = Mathf.Lerp(1f, 0f, t / duration);
 			yield return null;
 		}
 		rageSlider.sliderValue = 0;
